@@ -1,0 +1,10 @@
+namespace Tallara.MiniApp.Runtime
+{
+    /// <summary>
+    /// Opening an app, shared with the manager.
+    /// </summary>
+    public interface IMiniappNavigation
+    {
+        void Open(MiniappLaunchOptions options);
+    }
+}

@@ -1,0 +1,42 @@
+using Android.Content;
+using Android.Graphics.Drawables;
+using Tallara.Mobile.WisdomClassroom.Controls;
+using Tallara.Mobile.WisdomClassroom.Droid.Renderers;
+using Xamarin.Forms.Platform.Android;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(DataPicker), typeof(DataPickerRenderer))]
+namespace Tallara.Mobile.WisdomClassroom.Droid.Renderers
+{
+    /// <summary>
+    /// Draws DataPicker without the native background. HasUnderline adds the underline drawable
+    /// below the text.
+    /// </summary>
+    public class DataPickerRenderer : PickerRenderer
+    {
+        public DataPickerRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.Picker> e)
+        {
+            base.OnElementChanged(e);
+            if (e.NewElement != null)
+            {
+                DataPicker Mypicker = e.NewElement as DataPicker;
+                if (this.Control != null)
+                {
+                    // Clearing the background removes the platform underline. This happens whether
+                    // or not HasUnderline is set.
+                    this.Control.Background = null;
+                    if (Mypicker.HasUnderline)
+                    {
+                        Drawable PickerBackground = Context.Resources.GetDrawable(Resource.Drawable.underline);
+                        // The underline is the bottom compound drawable at its intrinsic size, not
+                        // a background stretched over the view.
+                        Control.SetCompoundDrawablesWithIntrinsicBounds(null, null, null, PickerBackground);
+                    }
+                }
+            }
+        }
+    }
+}
