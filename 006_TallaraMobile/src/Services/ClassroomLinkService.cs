@@ -169,6 +169,7 @@ namespace Tallara.Mobile.Services
 
         public void CancelStatusChecker()
         {
+            StatusTimer.Stop();
         }
 
         public void StartStatusChecker()
@@ -288,7 +289,7 @@ namespace Tallara.Mobile.Services
 
         public void Dispose()
         {
-            var services = ServiceList.Values;
+            var services = new List<IClassroomLinkService>(ServiceList.Values);
             ServiceList.Clear();
             foreach (var service in services)
             {

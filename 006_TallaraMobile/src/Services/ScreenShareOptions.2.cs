@@ -18,7 +18,11 @@ namespace Tallara.Mobile.Services
         /// <remarks>
         /// 支持高清模式的视频显示清晰度极佳，但可能存在部分设备无法正常使用
         /// </remarks>
-        HD
+        HD,
+        Level720p = SD,
+        Level1080p = HD,
+        UltraDefinition720 = SD,
+        UltraDefinition1080 = HD
     }
     /// <summary>
     /// 屏幕投屏播放模式等级
@@ -45,7 +49,10 @@ namespace Tallara.Mobile.Services
         /// <remarks>
         /// 良好的画面对比度，对网络带宽要求最低。适用于电影播放和动画展示
         /// </remarks>
-        Media = 3
+        Media = 3,
+        Smooth = Realtime,
+        Balance = Normal,
+        Clear = Media
     }
     /// <summary>
     /// 屏幕投屏的当前状态
@@ -63,6 +70,9 @@ namespace Tallara.Mobile.Services
         /// <summary>
         /// 运行状态
         /// </summary>
-        Running = 2
+        Running = 2,
+        Stoped = Stop,
+        Waitting = Starting,
+        Started = Running
     }
 }

@@ -112,7 +112,7 @@ namespace Tallara.Mobile.Services
                 return false;
             }
             // A string that can't be parsed returns false instead of throwing.
-            if (Uri.TryCreate(uriStr, UriKind.RelativeOrAbsolute, out var uri))
+            if (Uri.TryCreate(uriStr, UriKind.Absolute, out var uri))
             {
                 return Resolve(uri);
             }

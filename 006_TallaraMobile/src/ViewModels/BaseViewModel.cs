@@ -7,7 +7,7 @@ using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 
-namespace Tallara.Mobile.ViewModels
+namespace Tallara.Mobile
 {
     /// <summary>
     /// Base for screens, with lazily resolved dialog and mapper services and bindable IsBusy and

@@ -1,0 +1,7 @@
+namespace Tallara.Mobile.Services
+{
+    public class ScanOutput
+    {
+        public string Result { get; set; }
+    }
+}

@@ -1,0 +1,163 @@
+// Stands in for Xamarin.Essentials DeviceInfo, DeviceDisplay, AppInfo, Connectivity, Launcher and Clipboard on the stand-in Android device.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading.Tasks;
+
+namespace Xamarin.Essentials
+{
+    public readonly struct DevicePlatform : IEquatable<DevicePlatform>
+    {
+        private readonly string name;
+
+        private DevicePlatform(string name)
+        {
+            this.name = name;
+        }
+
+        public static DevicePlatform Android { get; } = new DevicePlatform("Android");
+
+        public static DevicePlatform iOS { get; } = new DevicePlatform("iOS");
+
+        public bool Equals(DevicePlatform other) => name == other.name;
+
+        public override bool Equals(object obj) => obj is DevicePlatform other && Equals(other);
+
+        public override int GetHashCode() => name?.GetHashCode() ?? 0;
+
+        public override string ToString() => name ?? string.Empty;
+
+        public static bool operator ==(DevicePlatform left, DevicePlatform right) => left.Equals(right);
+
+        public static bool operator !=(DevicePlatform left, DevicePlatform right) => !left.Equals(right);
+    }
+
+    public enum DeviceIdiom
+    {
+        Unknown,
+        Phone,
+        Tablet
+    }
+
+    public static class DeviceInfo
+    {
+        public static DevicePlatform Platform => DevicePlatform.Android;
+
+        public static DeviceIdiom Idiom => DeviceIdiom.Phone;
+
+        public static string Model => "Generic";
+
+        public static string Manufacturer => "Generic";
+
+        public static string Name => Environment.MachineName;
+
+        public static string VersionString => "10";
+    }
+
+    public readonly struct DisplayInfo
+    {
+        public DisplayInfo(double width, double height, double density, float refreshRate)
+        {
+            Width = width;
+            Height = height;
+            Density = density;
+            RefreshRate = refreshRate;
+        }
+
+        public double Width { get; }
+
+        public double Height { get; }
+
+        public double Density { get; }
+
+        public float RefreshRate { get; }
+    }
+
+    public static class DeviceDisplay
+    {
+        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 1920, 3, 60);
+    }
+
+    public static class AppInfo
+    {
+        private static AssemblyName App => (Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly).GetName();
+
+        public static string Name => App.Name;
+
+        public static string PackageName => App.Name;
+
+        public static Version Version => App.Version;
+
+        public static string VersionString => App.Version?.ToString(3);
+    }
+
+    public enum NetworkAccess
+    {
+        Unknown,
+        None,
+        Local,
+        ConstrainedInternet,
+        Internet
+    }
+
+    public enum ConnectionProfile
+    {
+        Unknown,
+        Bluetooth,
+        Cellular,
+        Ethernet,
+        WiFi
+    }
+
+    public static class Connectivity
+    {
+        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+
+        public static IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.WiFi };
+    }
+
+    public class ReadOnlyFile
+    {
+        public ReadOnlyFile(string fullPath)
+        {
+            FullPath = fullPath;
+        }
+
+        public string FullPath { get; }
+    }
+
+    public class OpenFileRequest
+    {
+        public ReadOnlyFile File { get; set; }
+    }
+
+    public static class Launcher
+    {
+        // No other app is installed on the stand-in device, so nothing opens a URI.
+        public static Task<bool> CanOpenAsync(string uri)
+        {
+            return Task.FromResult(false);
+        }
+
+        public static Task OpenAsync(string uri)
+        {
+            return Task.CompletedTask;
+        }
+
+        public static Task OpenAsync(OpenFileRequest request)
+        {
+            return Task.CompletedTask;
+        }
+    }
+
+    public static class Clipboard
+    {
+        public static string Text { get; private set; }
+
+        public static Task SetTextAsync(string text)
+        {
+            Text = text;
+            return Task.CompletedTask;
+        }
+    }
+}
