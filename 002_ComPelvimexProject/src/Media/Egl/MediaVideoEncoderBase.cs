@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Android.Runtime;
+using Java.Interop;
 using Android.Views;
 using Android.Graphics;
 using Android.Media;
 using Android.Media.Projection;
-using Android.Opengl;
-using Android.Views.InputMethods;
-using Android.Hardware.Display;
 using Android.Content;
 
 using static Android.Runtime.JNIEnv;

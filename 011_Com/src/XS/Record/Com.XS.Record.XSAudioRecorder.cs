@@ -417,7 +417,7 @@ namespace Com.XS.Record {
 			static IntPtr Validate (IntPtr handle)
 			{
 				if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref)) {
-					throw new InvalidCastException ($"Unable to convert instance of type '{global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle)}' to type 'com.xs.record.XSAudioRecorder.OnAudioDataCallback'.");
+					throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.xs.record.XSAudioRecorder.OnAudioDataCallback'.");
 				}
 				return handle;
 			}

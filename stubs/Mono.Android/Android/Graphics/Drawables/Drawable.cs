@@ -1,0 +1,42 @@
+// Stands in for Android.Graphics.Drawables.Drawable and ColorDrawable (Mono.Android): a drawable keeps only the resource
+// name or colour it stands for.
+namespace Android.Graphics.Drawables
+{
+    public class Drawable : Java.Lang.Object
+    {
+        /// <summary>The drawable resource's name, where it came from one.</summary>
+        public string Name { get; set; }
+
+        public int IntrinsicWidth => 0;
+
+        public int IntrinsicHeight => 0;
+
+        public void SetBounds(int left, int top, int right, int bottom)
+        {
+        }
+    }
+
+    public class ColorDrawable : Drawable
+    {
+        public ColorDrawable(Color color)
+        {
+            Color = color;
+        }
+
+        public ColorDrawable()
+        {
+        }
+
+        public Color Color { get; set; }
+    }
+
+    public class BitmapDrawable : Drawable
+    {
+        public BitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap)
+        {
+            Bitmap = bitmap;
+        }
+
+        public Bitmap Bitmap { get; }
+    }
+}

@@ -1,0 +1,31 @@
+// Stands in for Android.Manifest and Android.Resource (Mono.Android): permission names and the framework's own ids.
+namespace Android
+{
+    public static class Manifest
+    {
+        public static class Permission
+        {
+            public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
+            public const string AccessWifiState = "android.permission.ACCESS_WIFI_STATE";
+            public const string ChangeWifiState = "android.permission.CHANGE_WIFI_STATE";
+            public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
+            public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
+            public const string Camera = "android.permission.CAMERA";
+            public const string RecordAudio = "android.permission.RECORD_AUDIO";
+            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
+            public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
+            public const string SystemAlertWindow = "android.permission.SYSTEM_ALERT_WINDOW";
+            public const string WakeLock = "android.permission.WAKE_LOCK";
+            public const string Internet = "android.permission.INTERNET";
+        }
+    }
+
+    public static class Resource
+    {
+        public static class Id
+        {
+            public const int Home = 16908332;
+            public const int Content = 16908290;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+// Stands in for Java.Interop.JniObjectReference and JniObjectReferenceType (Java.Interop): a reference to a Java object.
+using System;
+
+namespace Java.Interop
+{
+    public enum JniObjectReferenceType
+    {
+        Invalid = 0,
+        Local = 1,
+        Global = 2,
+        WeakGlobal = 3,
+    }
+
+    public struct JniObjectReference
+    {
+        public JniObjectReference(IntPtr handle, JniObjectReferenceType type = JniObjectReferenceType.Invalid)
+        {
+            Handle = handle;
+            Type = type;
+        }
+
+        public IntPtr Handle { get; }
+        public JniObjectReferenceType Type { get; }
+    }
+}

@@ -1,0 +1,19 @@
+// Stands in for Java.IO.File (Mono.Android): a file path.
+using System;
+using Android.Runtime;
+
+namespace Java.IO
+{
+    [Register("java/io/File", DoNotGenerateAcw = true)]
+    public class File : Java.Lang.Object
+    {
+        public File(string pathname)
+        {
+            Path = pathname;
+        }
+
+        protected File(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public string Path { get; }
+    }
+}

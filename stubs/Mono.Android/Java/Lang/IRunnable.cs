@@ -1,0 +1,11 @@
+// Stands in for Java.Lang.IRunnable (Mono.Android): java.lang.Runnable.
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    [Register("java/lang/Runnable", "", "Java.Lang.IRunnableInvoker")]
+    public interface IRunnable : IJavaObject
+    {
+        void Run();
+    }
+}
