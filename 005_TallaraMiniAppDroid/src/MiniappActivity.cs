@@ -505,13 +505,13 @@ namespace Tallara.MiniApp.Droid
                         }
                         catch (Exception ex)
                         {
-                            System.LindgeConsole.WriteLine("释放Webview Control 失败：{0}", ex.Message);
+                            System.TallaraConsole.WriteLine("释放Webview Control 失败：{0}", ex.Message);
                         }
                     });
                 }
                 catch (Exception ex)
                 {
-                    System.LindgeConsole.WriteLine("释放Webview Control Post 失败：{0}", ex.Message);
+                    System.TallaraConsole.WriteLine("释放Webview Control Post 失败：{0}", ex.Message);
                 }
             }
             base.OnDestroy();

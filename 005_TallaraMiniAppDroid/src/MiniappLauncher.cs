@@ -40,9 +40,9 @@ namespace Tallara.MiniApp.Droid
                 intent.PutExtra("LaunchPath", options.LaunchPath);
                 intent.PutExtra("Version", options.Version);
                 context.StartActivity(intent);
-                System.LindgeConsole.WriteLine("启动小程序 StartActivity：{0}", new object[] { options.Name });
+                System.TallaraConsole.WriteLine("启动小程序 StartActivity：{0}", new object[] { options.Name });
             } catch (Exception ex) {
-                System.LindgeConsole.WriteLine("启动小程序失败：{0}", new object[] { ex.Message });
+                System.TallaraConsole.WriteLine("启动小程序失败：{0}", new object[] { ex.Message });
             }
         }
 

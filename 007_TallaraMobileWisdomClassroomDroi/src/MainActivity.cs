@@ -6,20 +6,16 @@ using Android.Provider;
 using Android.Runtime;
 using Android.Views;
 using Huawei.Hms.Ml.Scan;
-using Tallara.AndroidDsBridge;
 using Tallara.Mobile.Core.Dependency;
-using Tallara.Mobile.Framework;
 using Tallara.Mobile.Services;
-using Tallara.Mobile.Services.RemoteFile;
 using Tallara.Mobile.WisdomClassroom.Droid.Services;
 using Tallara.Mobile.WisdomClassroom.Droid.Services.Evaluation;
 using Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare;
-using Tallara.Mobile.WisdomClassroom.Messages;
-using Tallara.Mobile.WisdomClassroom.Package.Core.Pagination;
 using Tallara.Mobile.WisdomClassroom.Pages;
 using Tallara.MiniApp;
 using Tallara.MiniApp.Droid;
 using Tallara.MiniApp.Runtime;
+using Tallara.MiniApp.Services;
 using MvvmCross;
 using MvvmCross.Forms.Platforms.Android.Views;
 using System;
@@ -34,6 +30,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
     /// Main Forms activity. It owns the services that need activity results and routes each result
     /// to them by request code.
     /// </summary>
+    [Activity(Theme = "@style/MainTheme", ConfigurationChanges = ConfigChanges.ScreenSize | ConfigChanges.Orientation)]
     public class MainActivity : MvxFormsAppCompatActivity<MainViewModel>
     {
         public const string TAG = "WisdomClassroom";
@@ -47,6 +44,19 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
         private IScreenShareService RequestActivityResultScreenShareService;
 
         private QrcodeReaderService RequestQrcodeReaderService;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+
+            // The services below need this activity; the screen stays on while the app is in front.
+            CurrentScreenLockService = new ScreenLockService(this);
+            Mvx.IoCProvider.RegisterSingleton<IScreenLockService>(CurrentScreenLockService);
+            Mvx.IoCProvider.RegisterSingleton<IFileViewerService>(new FileViewerService());
+            RegisterRequestActivityResultServices();
+            TallaraConsole.Init(new Services.DebugViewer.DebugViewerService(this));
+            ActivateScreenLockOnUiThread();
+        }
 
         protected override void OnStart()
         {

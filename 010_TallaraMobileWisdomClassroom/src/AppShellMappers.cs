@@ -1,10 +1,8 @@
 using AutoMapper;
 using Tallara.Mobile.Core.ObjectMapping;
-using Tallara.Mobile.WisdomClassroom.ClientApi.Other.AppMessageCenter;
 using Tallara.Mobile.WisdomClassroom.ClientApi.TeachingClass;
 using Tallara.Mobile.WisdomClassroom.Entities;
 using Tallara.Mobile.WisdomClassroom.Pages.Home.Models;
-using Tallara.Mobile.WisdomClassroom.Pages.PersonalInfo.Models;
 
 namespace Tallara.Mobile.WisdomClassroom
 {

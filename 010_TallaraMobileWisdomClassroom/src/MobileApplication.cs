@@ -10,6 +10,8 @@ using Tallara.Mobile.WisdomClassroom.Pages.Account;
 using Tallara.Mobile.WisdomClassroom.Services;
 using Tallara.MiniApp;
 using Tallara.MiniApp.Runtime;
+using Tallara.MiniApp.Services;
+using MvvmCross.IoC;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using System;

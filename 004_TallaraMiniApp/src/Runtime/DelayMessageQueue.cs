@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static System.LindgeConsole;
+using static System.TallaraConsole;
 
 namespace Tallara.MiniApp.Runtime
 {

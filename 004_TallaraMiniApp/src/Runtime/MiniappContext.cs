@@ -5,7 +5,8 @@ using Tallara.Mobile.Services;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using static System.LindgeConsole;
+using System.Linq;
+using static System.TallaraConsole;
 using System.Threading.Tasks;
 
 namespace Tallara.MiniApp.Runtime
@@ -225,6 +226,13 @@ namespace Tallara.MiniApp.Runtime
         /// <returns></returns>
         public T Resolve<T>() where T : class
         {
+            // A transient service is kept for the context's lifetime, so later calls (play after
+            // open, cancel after download) reach the same instance.
+            var kept = ResolveReferenceList.OfType<T>().FirstOrDefault();
+            if (kept != null)
+            {
+                return kept;
+            }
             var service = DependencyResolver.Resolve<T>();
             if (service is ITransientDependency)
             {
@@ -429,6 +437,11 @@ namespace Tallara.MiniApp.Runtime
             var handler = BridgeHandlerController.Get(eventName);
             if ( handler == null)
             {
+                // The page is told its call has no handler rather than waiting forever.
+                if (!string.IsNullOrEmpty(callBackId))
+                {
+                    BridgeBus?.SendMessage(callBackId, null, false, "未知的事件：" + eventName);
+                }
                 return;
             }
             try

@@ -1,5 +1,4 @@
 using Tallara.Mobile.Core.Dependency;
-using Tallara.Mobile.Platforms;
 using Tallara.Mobile.Services;
 using MvvmCross.Navigation.EventArguments;
 using System;

@@ -3,7 +3,7 @@ using Tallara.Mobile.Services;
 using Tallara.MiniApp.Runtime;
 using System.Linq;
 using System.Threading.Tasks;
-using LindgeConsole = System.LindgeConsole;
+using LindgeConsole = System.TallaraConsole;
 
 namespace Tallara.MiniApp.Services
 {

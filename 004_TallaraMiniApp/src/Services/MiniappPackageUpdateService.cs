@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using static System.LindgeConsole;
+using static System.TallaraConsole;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Net.Http;
@@ -47,7 +47,7 @@ namespace Tallara.MiniApp.Services
             }
             foreach ( var item in MiniappPackageManager.GetAll())
             {
-                var downloadItem = miniappFileList.FirstOrDefault(m => m.Name == item.Name && m.Version == item.Version);
+                var downloadItem = miniappFileList.FirstOrDefault(m => string.Equals(m.Name, item.Name, StringComparison.OrdinalIgnoreCase) && m.Version == item.Version);
                 if (downloadItem != null )
                 {
                     miniappFileList.Remove(downloadItem);
@@ -68,7 +68,7 @@ namespace Tallara.MiniApp.Services
             var allInstalledMiniapp = MiniappPackageManager.GetAll();
             foreach (var item in miniappFileList)
             {
-                var exitedmMiniapp = allInstalledMiniapp.FirstOrDefault(m => m.Name == item.Name);
+                var exitedmMiniapp = allInstalledMiniapp.FirstOrDefault(m => string.Equals(m.Name, item.Name, StringComparison.OrdinalIgnoreCase));
                 if (exitedmMiniapp != null)
                 {
                     MiniappPackageManager.Uninstall(exitedmMiniapp.Id);

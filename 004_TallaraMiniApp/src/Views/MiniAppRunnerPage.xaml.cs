@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using Tallara.MiniApp.Runtime;
-using Tallara.MiniApp.ViewModels;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using System;
@@ -64,7 +63,7 @@ namespace Tallara.MiniApp.Views
             }
             catch (Exception ex)
             {
-                System.LindgeConsole.WriteLine(ex.Message);
+                System.TallaraConsole.WriteLine(ex.Message);
             }
         }
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Acr.UserDialogs;
 using Tallara.Mobile.Core.Dependency;
 using Tallara.Mobile.Services;
-using Tallara.Mobile.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,11 +4,11 @@ using Tallara.Mobile.WisdomClassroom.Controls;
 using Tallara.Mobile.WisdomClassroom.Droid.Renderers;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: Xamarin.Forms.ExportRenderer(typeof(CustomTableView), typeof(DataTableViewRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(DataTableView), typeof(DataTableViewRenderer))]
 namespace Tallara.Mobile.WisdomClassroom.Droid.Renderers
 {
     /// <summary>
-    /// Draws CustomTableView with no divider lines between rows.
+    /// Draws DataTableView with no divider lines between rows.
     /// </summary>
     public class DataTableViewRenderer : TableViewRenderer
     {

@@ -10,7 +10,6 @@ using Android.Widget;
 using MvvmCross.Forms.Platforms.Android.Core;
 using MvvmCross.Forms.Platforms.Android.Views;
 using MvvmCross.Forms.Views;
-using Tallara.Mobile.WisdomClassroom.Droid.ViewModels;
 using Xamarin.Forms;
 using MvvmCross.Forms.Presenters.Attributes;
 

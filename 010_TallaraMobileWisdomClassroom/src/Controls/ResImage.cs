@@ -145,7 +145,7 @@ namespace Tallara.Mobile.WisdomClassroom.Controls
             }
             catch (Exception ex)
             {
-                System.LindgeConsole.WriteLine("OnPaintSurface Exception: " + ex);
+                System.TallaraConsole.WriteLine("OnPaintSurface Exception: " + ex);
             }
 
         }

@@ -237,7 +237,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages
             UserAppMessageList.Clear();
             foreach (var item in list2)
             {
-                if (item.ImagePath.StartsWith("http"))
+                if (item.ImagePath?.StartsWith("http") == true)
                 {
                     item.ImageSource = new UriImageSource() { Uri = new Uri(item.ImagePath), CacheValidity = TimeSpan.FromDays(300), CachingEnabled = true };
                 }

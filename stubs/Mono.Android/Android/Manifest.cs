@@ -5,16 +5,12 @@ namespace Android
     {
         public static class Permission
         {
-            public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
-            public const string AccessWifiState = "android.permission.ACCESS_WIFI_STATE";
+            public const string ChangeNetworkState = "android.permission.CHANGE_NETWORK_STATE";
+            public const string AccessBackgroundLocation = "android.permission.ACCESS_BACKGROUND_LOCATION";
             public const string ChangeWifiState = "android.permission.CHANGE_WIFI_STATE";
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
             public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
             public const string Camera = "android.permission.CAMERA";
-            public const string RecordAudio = "android.permission.RECORD_AUDIO";
-            public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
-            public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
-            public const string SystemAlertWindow = "android.permission.SYSTEM_ALERT_WINDOW";
             public const string WakeLock = "android.permission.WAKE_LOCK";
             public const string Internet = "android.permission.INTERNET";
         }

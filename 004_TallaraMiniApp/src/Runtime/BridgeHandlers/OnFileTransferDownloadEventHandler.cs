@@ -26,6 +26,7 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
                 // fails.
                 using (var tokenItem= cancellationTokenService.Create())
                 {
+                    tokenItem.UserTaskId = input.TaskId;
                     var output = await fileTransferService.Download(input, (progressInfo) => {
                         // Progress events go out on the app event channel, tagged with TaskId so
                         // the web app can tell concurrent transfers apart. When BridgeBus is null
@@ -58,13 +59,12 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
             IFileTransferService fileTransferService = context.Resolve<IFileTransferService>();
             ICancellationTokenService cancellationTokenService= context.Resolve<ICancellationTokenService>();
             var input = Decode<FileTransferUploadInput>(content);
-            // The upload is given CancellationToken.None instead of the created token item, so the
-            // cancel handler cannot stop it.
-            var cts=System.Threading.CancellationToken.None;
             try
             {
                 using (var tokenItem = cancellationTokenService.Create())
                 {
+                    tokenItem.UserTaskId = input.TaskId;
+                    var cts = tokenItem.Get();
                     // The web app sends a temp-manager path, and it is translated back to the real
                     // file path before uploading.
                     input.SourceFilePath = miniappTempFileManager.Get(input.SourceFilePath);

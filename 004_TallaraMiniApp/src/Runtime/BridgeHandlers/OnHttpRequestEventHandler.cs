@@ -105,7 +105,7 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
     {
         public string Url { get; set; }
         public object Data { get; set; }
-        public object QueryParameters { get; set; }
+        public Dictionary<string, object> QueryParameters { get; set; }
         public Dictionary<string, string> Header { get; set; }
         public string Method { get; set; }
         public bool AllowAllStatusCode { get; set; }

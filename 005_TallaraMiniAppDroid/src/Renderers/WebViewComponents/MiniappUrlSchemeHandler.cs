@@ -34,7 +34,7 @@ namespace Tallara.MiniApp.Droid.Renderers.WebViewComponents
 
             var fileResourcePath = MiniappFileServer.GetFileFullPath(requestFilePath);
 
-            if (MiniappFileServer.IsRequestBridgeFile(fileResourcePath))
+            if (MiniappFileServer.IsRequestBridgeFile(requestFilePath))
             {
                 return new WebResourceResponse(mimeType, "utf-8", MiniappFileServer.GetBridgeFile());
             }

@@ -12,7 +12,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
     /// Runs as a started, bound foreground service of the data sync type; it is not exported, so
     /// only this app can bind to it or start it.
     /// </summary>
-    [Service(Name = "com.lindge.wisdomclassroom.ClassRoomAndroidService", Exported = false, ForegroundServiceType = global::Android.Content.PM.ForegroundService.TypeDataSync)]
+    [Service(Name = "com.tallara.wisdomclassroom.ClassRoomAndroidService", Exported = false, ForegroundServiceType = global::Android.Content.PM.ForegroundService.TypeDataSync)]
     public class ClassRoomAndroidService : Service
     {
         private const string NotificationName = "课堂消息服务";

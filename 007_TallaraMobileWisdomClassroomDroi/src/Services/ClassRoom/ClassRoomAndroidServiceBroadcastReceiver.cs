@@ -10,7 +10,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
     [BroadcastReceiver(Enabled = true)]
     public class ClassRoomAndroidServiceBroadcastReceiver : BroadcastReceiver
     {
-        public const string Filter = "com.lindge.wisdomclassroom.ClassRoomAndroidServiceBroadcastReceiver";
+        public const string Filter = "com.tallara.wisdomclassroom.ClassRoomAndroidServiceBroadcastReceiver";
         public Action OnStarted { get; set; }
 
         public Action<string> RouteTableContentChanged { get; set; }

@@ -6,7 +6,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
     [BroadcastReceiver(Enabled = true)]
     public class ClassRoomAndroidServiceClientBroadcastReceiver : BroadcastReceiver
     {
-        public const string Filter = "com.lindge.wisdomclassroom.ClassRoomAndroidServiceClientBroadcastReceiver";
+        public const string Filter = "com.tallara.wisdomclassroom.ClassRoomAndroidServiceClientBroadcastReceiver";
         public Action OnExit { get; set; }
 
         public override void OnReceive(Context context, Intent intent)

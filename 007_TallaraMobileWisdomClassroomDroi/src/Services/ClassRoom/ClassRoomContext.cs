@@ -1,6 +1,5 @@
 using Android.OS;
 using Tallara.Mobile.Core;
-using Tallara.Mobile.Framework;
 using Tallara.Mobile.Services;
 using MQTTnet;
 using Newtonsoft.Json;
@@ -11,7 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
-using static System.LindgeConsole;
+using static System.TallaraConsole;
 
 namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
 {
@@ -236,7 +235,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
 
             await Task.Run(() =>
             {
-                using (var timer = LindgeConsole.Debug.StartTimer("获取路由表数据", true))
+                using (var timer = TallaraConsole.Debug.StartTimer("获取路由表数据", true))
                 {
                     try
                     {
@@ -283,7 +282,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             bool isPass = false;
             await Task.Run(() =>
             {
-                using (var timer = LindgeConsole.Debug.StartTimer("检查服务器标识", true))
+                using (var timer = TallaraConsole.Debug.StartTimer("检查服务器标识", true))
                 {
                     try
                     {
@@ -301,7 +300,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
                     }
                     catch (Exception ex)
                     {
-                        System.LindgeConsole.WriteLine("检查wifi信息失败：{0}", ex.Message);
+                        System.TallaraConsole.WriteLine("检查wifi信息失败：{0}", ex.Message);
                         // Reported as a connecting Wi-Fi error, but ConnectWifi then goes on to
                         // join the Wi-Fi anyway.
                         NotifyLinkStepStatusChanged(ClassroomLinkContext.LINK_STEP_CONNECTING_WIFI, "检查wifi信息失败");
@@ -328,7 +327,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
 
             try
             {
-                System.LindgeConsole.WriteLine("MQTT 连接消息服务-开始");
+                System.TallaraConsole.WriteLine("MQTT 连接消息服务-开始");
 
                 if (InstantMessageService.IsConnected)
                 {
@@ -348,7 +347,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             }
             catch (Exception ex)
             {
-                System.LindgeConsole.WriteLine("MQTT 连接消息服务-出错：{0}", ex.Message);
+                System.TallaraConsole.WriteLine("MQTT 连接消息服务-出错：{0}", ex.Message);
                 NotifyLinkStepStatusChanged(ClassroomLinkContext.LINK_STEP_CONNECTING_MESSAGE, "连接消息服务失败");
                 IsMessageConnecting = false;
             }
@@ -358,7 +357,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         {
             if (message != null)
             {
-                string content = message.Payload != null ? Encoding.UTF8.GetString(message.Payload) : string.Empty;
+                string content = message.ConvertPayloadToString() ?? string.Empty;
 
                 Debug.Post($"MQTT通道消息：{content}");
 

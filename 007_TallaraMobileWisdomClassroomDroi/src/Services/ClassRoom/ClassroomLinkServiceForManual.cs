@@ -9,7 +9,6 @@ using Android.OS;
 using Tallara.Mobile.Core.Dependency;
 using Tallara.Mobile.Core.Threading;
 using Tallara.Mobile.Services;
-using Tallara.Mobile.WisdomClassroom.Droid.Runtime;
 
 using MvvmCross.Platforms.Android;
 
@@ -258,7 +257,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         /// <param name="text"></param>
         private bool ClassRoomReceiveAppMessage(string text)
         {
-            System.LindgeConsole.Debug.Post($"向小程序发送消息：{text}");
+            System.TallaraConsole.Debug.Post($"向小程序发送消息：{text}");
             // With no listener, the message goes to neither handler and false is returned, so the
             // caller can tell it was not delivered.
             if (OnAppMessageReceive != null)
@@ -442,7 +441,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             UserDataStorageService.Set(LastJoinClassroomOption, JsonConvert.SerializeObject(option));
             //更新最新连接状态
             ClassroomLink_ConnectStatusChanged(CurrentStatus.Status.IsConnected);
-            System.LindgeConsole.Debug.Show();
+            System.TallaraConsole.Debug.Show();
         }
 
         /// <summary>
@@ -467,11 +466,11 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
                 ClearNotification();
                 LinkStatusView.Hide();
                 UserDataStorageService.Remove(LastJoinClassroomOption);
-                System.LindgeConsole.Debug.Hide();
+                System.TallaraConsole.Debug.Hide();
             }
             catch (Exception ex)
             {
-                System.LindgeConsole.WriteLine("StopLink 错误：{0}", ex.Message);
+                System.TallaraConsole.WriteLine("StopLink 错误：{0}", ex.Message);
             }
         }
 

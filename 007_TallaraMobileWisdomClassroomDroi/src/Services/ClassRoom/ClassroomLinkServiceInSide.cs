@@ -9,7 +9,6 @@ using Android.OS;
 using Tallara.Mobile.Core.Dependency;
 using Tallara.Mobile.Core.Threading;
 using Tallara.Mobile.Services;
-using Tallara.Mobile.WisdomClassroom.Droid.Runtime;
 
 using MvvmCross.Platforms.Android;
 
@@ -412,7 +411,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             }
             catch (Exception ex)
             {
-                System.LindgeConsole.WriteLine("StopLink 错误：{0}", ex.Message);
+                System.TallaraConsole.WriteLine("StopLink 错误：{0}", ex.Message);
             }
         }
 

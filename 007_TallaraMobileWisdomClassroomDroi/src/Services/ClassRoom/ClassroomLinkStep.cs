@@ -25,5 +25,20 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         public const int StartMessageConnectFinish = 10;
 
         public const int StartMessageConnectCheckFinish = 11;
+
+        // The steps the in-process link services switch on; each equals the ClassroomLinkContext
+        // step that ClassRoomContext reports when that step is reached.
+
+        public const int CheckConnectTarget = ClassroomLinkContext.LINK_STEP_CONNECTING_WIFI;
+
+        public const int TryConnectRouter = ClassroomLinkContext.LINK_STEP_WIFI_CONNECTED;
+
+        public const int ConnectRouter = ClassroomLinkContext.LINK_STEP_CHECK_WIFI;
+
+        public const int TryConnectTarget = ClassroomLinkContext.LINK_STEP_ROUTTABLE_READD_DONE;
+
+        public const int SubscribeMessage = ClassroomLinkContext.LINK_STEP_CONNECTING_MESSAGE;
+
+        public const int Connected = ClassroomLinkContext.LINK_STEP_MESSAGE_TURNEL_CHECKED;
     }
 }

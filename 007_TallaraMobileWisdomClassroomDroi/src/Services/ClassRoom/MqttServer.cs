@@ -53,7 +53,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         {
             this.OnMessage = onMessage;
             this.StatusChanged = statusChanged;
-            MqttFactory mqttFactory = new MqttFactory();
+            MqttClientFactory mqttFactory = new MqttClientFactory();
             this.MqttClient = mqttFactory.CreateManagedMqttClient();
 
             // Handlers are attached once, here. ConnectAsync restarts this same client, so they
@@ -151,7 +151,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         /// <summary>
         /// 连接成功处理
         /// </summary>
-        private void OnClientConnectedHandler(MQTTnet.Client.Connecting.MqttClientConnectedEventArgs e)
+        private void OnClientConnectedHandler(MqttClientConnectedEventArgs e)
         {
             this.StatusChanged?.Invoke(true);
             TallaraConsole.WriteLine("MQTT 已连接");
@@ -170,7 +170,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         /// <summary>
         /// 客户端断开连接
         /// </summary>
-        private void OnClientDisconnectedHandler(MQTTnet.Client.Disconnecting.MqttClientDisconnectedEventArgs e)
+        private void OnClientDisconnectedHandler(MqttClientDisconnectedEventArgs e)
         {
             // Emptying this makes the next connect resubscribe every requested topic, because
             // ExecuteSubscribeAsync sends the difference against this list.
@@ -223,7 +223,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             {
                 try
                 {
-                    List<MqttTopicFilter> topicList = topicArray.Select(m => new MqttTopicFilter() { Topic = m, QualityOfServiceLevel = MqttQualityOfServiceLevel.ExactlyOnce }).ToList();
+                    List<MQTTnet.Packets.MqttTopicFilter> topicList = topicArray.Select(m => new MQTTnet.Packets.MqttTopicFilter() { Topic = m, QualityOfServiceLevel = MqttQualityOfServiceLevel.ExactlyOnce }).ToList();
                     await this.MqttClient.SubscribeAsync(topicList);
 
                     TallaraConsole.Debug.Post("MQTT主题订阅：{0}", string.Join(",", topicList.Select(m => m.Topic)));
@@ -278,7 +278,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             var applicationMessage = new MqttApplicationMessageBuilder()
                 .WithTopic(topic)
                 .WithPayload(payload)
-                .WithExactlyOnceQoS()
+                .WithQualityOfServiceLevel(MqttQualityOfServiceLevel.ExactlyOnce)
                 .WithRetainFlag(true)
                 .Build();
 

@@ -6,28 +6,21 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using MQTTnet;
-using MQTTnet.Client;
-using MQTTnet.Client.Subscribing;
-using MQTTnet.Client.Unsubscribing;
 using MQTTnet.Exceptions;
-using MQTTnet.Client.Options;
 using System.Threading.Tasks;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Disconnecting;
 using System.Threading;
 using Xamarin.Essentials;
 using Acr.UserDialogs.Infrastructure;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Media;
-using AndroidX.Core.Graphics.Drawable;
 using Android.OS;
 using Android.Runtime;
 using AndroidX.Core.Content;
 
 namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
 {
-    [Service(Exported = false, ForegroundServiceType = global::Android.Content.PM.ForegroundService.TypeConnectedDevice | global::Android.Content.PM.ForegroundService.TypeDataSync, Name ="com.lindge.wisdomclassroom.InstantMessageAndroidService")]
+    [Service(Exported = false, ForegroundServiceType = global::Android.Content.PM.ForegroundService.TypeConnectedDevice | global::Android.Content.PM.ForegroundService.TypeDataSync, Name ="com.tallara.wisdomclassroom.InstantMessageAndroidService")]
     public class InstantMessageAndroidService : Service, IInstantMessageAndroidService
     {
 
@@ -44,7 +37,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
 
         private InstantMessageStartAndroidOptions LastStartAndroidOptions;
 
-        private IMqttClientOptions LastMqttConnectOptions;
+        private MqttClientOptions LastMqttConnectOptions;
 
         private AndroidX.Core.App.NotificationCompat.Builder NotificationBuilder;
 
@@ -58,11 +51,11 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
         {
             base.OnCreate();
 
-            var factory = new MqttFactory();
+            var factory = new MqttClientFactory();
             MqttClient = factory.CreateMqttClient();
-            MqttClient.UseConnectedHandler(OnClientConnectedHandler);
-            MqttClient.UseDisconnectedHandler(OnClientDisconnectedHandler);
-            MqttClient.UseApplicationMessageReceivedHandler(OnClientApplicationMessageReceivedHandler);
+            MqttClient.ConnectedAsync += e => { OnClientConnectedHandler(e); return Task.CompletedTask; };
+            MqttClient.DisconnectedAsync += e => { OnClientDisconnectedHandler(e); return Task.CompletedTask; };
+            MqttClient.ApplicationMessageReceivedAsync += e => { OnClientApplicationMessageReceivedHandler(e); return Task.CompletedTask; };
 
             NotifyBroadcastReceiver = new InstantMessageNotifyBroadcastReceiver()
             {
@@ -200,7 +193,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
             {
                 Type = "message",
                 Topic = e.ApplicationMessage.Topic,
-                Content = e.ApplicationMessage.Payload != null ? Encoding.UTF8.GetString(e.ApplicationMessage.Payload) : string.Empty
+                Content = e.ApplicationMessage.ConvertPayloadToString() ?? string.Empty
             });
         }
 
@@ -362,7 +355,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
             {
                 try
                 {
-                    var topicFilterList = addList.Select(m => new MqttTopicFilter
+                    var topicFilterList = addList.Select(m => new MQTTnet.Packets.MqttTopicFilter
                     {
                         Topic = m,
                         QualityOfServiceLevel = MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce
@@ -412,7 +405,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
                                     new MqttApplicationMessageBuilder()
                                         .WithTopic(msgContent.Topic)
                                         .WithPayload(content)
-                                        .WithExactlyOnceQoS()
+                                        .WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce)
                                         .WithRetainFlag(true)
                                         .Build();
                 await MqttClient.PublishAsync(messagePayload);
@@ -432,7 +425,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
         {
             if (MessageServerGuardThread != null)
             {
-                MessageServerGuardThread.Abort();
+                IsStarted = false;
                 MessageServerGuardThread = null;
             }
         }

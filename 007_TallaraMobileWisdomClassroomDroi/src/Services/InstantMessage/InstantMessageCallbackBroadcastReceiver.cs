@@ -5,7 +5,6 @@ using Android.Media;
 using Android.OS;
 using AndroidX.Core.App;
 using AndroidX.Core.Content;
-using AndroidX.Core.Graphics.Drawable;
 using Tallara.Mobile.WisdomClassroom.Droid;
 using System;
 using Xamarin.Essentials;
@@ -15,7 +14,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
     [BroadcastReceiver(Enabled = true)]
     public class InstantMessageCallbackBroadcastReceiver : BroadcastReceiver
     {
-        public const string ReceiverFilter = "com.lindge.wisdomclassroom.InstantMessageCallbackBroadcastReceiver";
+        public const string ReceiverFilter = "com.tallara.wisdomclassroom.InstantMessageCallbackBroadcastReceiver";
 
         public const string CategoryMessage = "message";
 

@@ -8,7 +8,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
     [BroadcastReceiver(Enabled = true)]
     public class InstantMessageNotifyBroadcastReceiver : BroadcastReceiver
     {
-        public const string ReceiverFilter = "com.lindge.wisdomclassroom.InstantMessageNotifyBroadcastReceiver";
+        public const string ReceiverFilter = "com.tallara.wisdomclassroom.InstantMessageNotifyBroadcastReceiver";
 
         public const string CategoryMessage = "message";
 

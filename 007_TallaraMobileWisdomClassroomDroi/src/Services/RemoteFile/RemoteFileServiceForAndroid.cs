@@ -1,7 +1,5 @@
 using Android.App;
 using Tallara.Mobile.Core.Dependency;
-using Tallara.Mobile.ViewModels.Assist;
-using Tallara.Mobile.WisdomClassroom.Droid.Renderers.ViewCell;
 using Plugin.SimpleAudioPlayer;
 using System;
 using System.Threading.Tasks;
@@ -66,7 +64,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.RemoteFile
                 }
                 catch (Exception ex)
                 {
-                    System.LindgeConsole.WriteLine(ex.Message);
+                    System.TallaraConsole.WriteLine(ex.Message);
                     CurrentContext?.RunOnUiThread(() =>
                     {
                         global::Android.Widget.Toast.MakeText(CurrentContext, "下载出错", global::Android.Widget.ToastLength.Short).Show();
@@ -122,10 +120,10 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.RemoteFile
                 {
                     if (CurrentDialog != null)
                     {
-                        var progressBar = CurrentDialog.FindViewById<global::Android.Widget.ProgressBar>(Droid.Resource.Id.fileDownloadProgress);
+                        var progressBar = CurrentDialog.FindViewById<global::Android.Widget.ProgressBar>(Resource.Id.fileDownloadProgress);
                         progressBar.Progress = floorProgress;
 
-                        var text = CurrentDialog.FindViewById<global::Android.Widget.TextView>(Droid.Resource.Id.fileDownloadProgressDisplay);
+                        var text = CurrentDialog.FindViewById<global::Android.Widget.TextView>(Resource.Id.fileDownloadProgressDisplay);
                         text.Text = $"已完成 {floorProgress}%";
                     }
                 });
@@ -135,19 +133,19 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.RemoteFile
         private global::Android.App.Dialog CreateDialog()
         {
             var dialog = new global::Android.App.Dialog(CurrentContext);
-            dialog.SetContentView(Droid.Resource.Layout.remote_file_download_layout);
+            dialog.SetContentView(Resource.Layout.remote_file_download_layout);
             dialog.SetCancelable(false);
             dialog.Show();
             dialog.Window.SetBackgroundDrawable(new global::Android.Graphics.Drawables.ColorDrawable(global::Android.Graphics.Color.White));
             dialog.Window.SetLayout(-1, -1);
-            var progressBar = dialog.FindViewById<global::Android.Widget.ProgressBar>(Droid.Resource.Id.fileDownloadProgress);
+            var progressBar = dialog.FindViewById<global::Android.Widget.ProgressBar>(Resource.Id.fileDownloadProgress);
             progressBar.Max = 100;
-            var fileNameDisplay = dialog.FindViewById<global::Android.Widget.TextView>(Droid.Resource.Id.fileNameDisplay);
+            var fileNameDisplay = dialog.FindViewById<global::Android.Widget.TextView>(Resource.Id.fileNameDisplay);
             fileNameDisplay.Text = CurrentOpenRemoteFileRequest.FileDisplayName;
-            var fileDownloadProgressDisplay = dialog.FindViewById<global::Android.Widget.TextView>(Droid.Resource.Id.fileDownloadProgressDisplay);
+            var fileDownloadProgressDisplay = dialog.FindViewById<global::Android.Widget.TextView>(Resource.Id.fileDownloadProgressDisplay);
             fileDownloadProgressDisplay.Text = $"已完成 {0}%";
 
-            var btnCancel = dialog.FindViewById<global::Android.Widget.Button>(Droid.Resource.Id.btnCancel);
+            var btnCancel = dialog.FindViewById<global::Android.Widget.Button>(Resource.Id.btnCancel);
             btnCancel.Click += (s, e) =>
             {
                 Cancel();

@@ -18,7 +18,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
     /// Foreground service that casts the screen. The media projection foreground type is required
     /// to capture the screen while running.
     /// </summary>
-    [Service(Exported = false, Enabled = true, ForegroundServiceType = ForegroundService.MediaProjection)]
+    [Service(Exported = false, Enabled = true, ForegroundServiceType = ForegroundService.TypeMediaProjection)]
     public class ScreenShareAndroidService : Service, IBJCastSenderListener
     {
         private ScreenShareContext ScreenShareContext;

@@ -238,7 +238,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.Account
                 // 修改用户资料
                 var demoUser = DependencyResolver.Resolve<IUserInfoModel>();
                 demoUser.DisplayName = UserInfoDetail.DisplayName;
-                demoUser.Gender = "UNKNOWN";
+                demoUser.Gender = "Unknown";
 
                 // The same portrait id is passed to CreatePortraitData and to SavePortrait, so the
                 // stored record and its data stay paired.

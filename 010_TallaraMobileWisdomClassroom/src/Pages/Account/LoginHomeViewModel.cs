@@ -80,7 +80,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.Account
         {
             if (CheckConfirmUserAgreement())
             {
-                Consts.SetRemoteUrl("https://www.cloud.example");
+                Consts.SetRemoteUrl(Consts.RemoteSourceUrlHost);
                 NavigationService.Navigate<SecondaryLoginViewModel>().ConfigureAwait(false);
             }
         });

@@ -5,8 +5,6 @@ using Tallara.Mobile.WisdomClassroom.ClientApi;
 using Tallara.Mobile.WisdomClassroom.Pages;
 using Tallara.Mobile.WisdomClassroom.Pages.Account.Models;
 using Tallara.Mobile.WisdomClassroom.Pages.User;
-using Tallara.Mobile.WisdomClassroom.UserDeviceAuthenticating;
-using Tallara.Mobile.WisdomClassroom.UserSchoolSelection.Pages;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;

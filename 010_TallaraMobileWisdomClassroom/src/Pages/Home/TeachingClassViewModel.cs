@@ -1,4 +1,3 @@
-using Tallara.Mobile.Framework.Extensions;
 
 namespace Tallara.Mobile.WisdomClassroom.Pages.Home
 {

@@ -122,7 +122,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.MiniApp
         public class MiniappDownloadInfo
         {
             public string Name { get; set; }
-            public string Path { get; set; }
+            public string Url { get; set; }
         }
         private async Task<IEnumerable<MiniappDownloadInfo>> GetMiniappListAsync()
         {
@@ -183,7 +183,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.MiniApp
                     RefreshData();
                     foreach (var item in miniappFileList)
                     {
-                        var path = item.Path;
+                        var path = item.Url;
                         MiniappPackageManager.Download(path, (savePath) =>
                         {
                             try

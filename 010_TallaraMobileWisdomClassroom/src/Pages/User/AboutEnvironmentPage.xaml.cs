@@ -1,5 +1,4 @@
 using Tallara.Mobile.Services;
-using Tallara.Mobile.WisdomClassroom.Ioc;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using MvvmCross.ViewModels;

@@ -1,7 +1,5 @@
 using Acr.UserDialogs;
-using Tallara.Mobile.Controls;
 using Tallara.Mobile.Core.Exceptions;
-using Tallara.Mobile.Framework;
 using Tallara.Mobile.Services;
 using Tallara.Mobile.WisdomClassroom.ClientApi;
 using MvvmCross.Commands;
@@ -58,7 +56,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.User
             // The private-server flag is fixed at construction by comparing against the default
             // public host; changes to the remote URL after this point are not reflected until the
             // view model is rebuilt.
-            IsActivationPrivateServer = ClientApi.Consts.RemoteUrlHost != "https://www.platform-service.example";
+            IsActivationPrivateServer = ClientApi.Consts.RemoteUrlHost != ClientApi.Consts.RemoteSourceUrlHost;
             RemoteUrlHost = ClientApi.Consts.RemoteUrlHost;
         }
 

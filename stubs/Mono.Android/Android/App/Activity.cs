@@ -130,10 +130,6 @@ namespace Android.App
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
-        public virtual bool OnCreateOptionsMenu(IMenu menu) => false;
-
-        public virtual void OnWindowFocusChanged(bool hasFocus) { }
-
         // ---- what the app calls ----
 
         public virtual void Finish()
@@ -186,8 +182,6 @@ namespace Android.App
         public virtual T FindViewById<T>(int id) where T : View => contentView?.FindViewById<T>(id);
 
         public View FindViewById(int id) => FindViewById<View>(id);
-
-        public bool MoveTaskToBack(bool nonRoot) => true;
 
         public override string ToString() => GetType().Name;
     }

@@ -25,10 +25,6 @@ namespace Android.App
         {
         }
 
-        public virtual void OnTerminate()
-        {
-        }
-
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => LifecycleCallbacks.Add(callback);
 
         public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => LifecycleCallbacks.Remove(callback);

@@ -18,7 +18,6 @@ namespace Android.App
         public bool Exported { get; set; }
         public bool HardwareAccelerated { get; set; }
         public bool ExcludeFromRecents { get; set; }
-        public string TaskAffinity { get; set; }
         public LaunchMode LaunchMode { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
@@ -44,9 +43,6 @@ namespace Android.App
         public string Label { get; set; }
         public string Icon { get; set; }
         public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-        public bool UsesCleartextTraffic { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -59,9 +55,6 @@ namespace Android.App
 
         public string[] Actions { get; }
         public string[] Categories { get; set; }
-        public string DataScheme { get; set; }
-        public string DataHost { get; set; }
-        public string DataMimeType { get; set; }
         public int Priority { get; set; }
     }
 }

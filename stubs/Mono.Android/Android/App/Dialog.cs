@@ -83,10 +83,6 @@ namespace Android.App
 
         public void SetCancelable(bool flag) => Cancelable = flag;
 
-        public void SetCanceledOnTouchOutside(bool cancel)
-        {
-        }
-
         public virtual void SetTitle(string title) => Title = title;
 
         public string Title { get; protected set; }

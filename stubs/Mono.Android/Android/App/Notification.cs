@@ -71,16 +71,6 @@ namespace Android.App
         public void EnableLights(bool lights) { }
         public void EnableVibration(bool vibration) { }
         public void SetVibrationPattern(long[] pattern) { }
-        public void SetShowBadge(bool showBadge) { }
-        public void SetSound(Android.Net.Uri sound, Java.Lang.Object audioAttributes) { }
-        public NotificationVisibility LockscreenVisibility { get; set; }
-    }
-
-    public enum NotificationVisibility
-    {
-        Secret = -1,
-        Private = 0,
-        Public = 1,
     }
 
     public class NotificationManager : Java.Lang.Object
@@ -110,12 +100,6 @@ namespace Android.App
             lock (Posted)
                 Posted.Remove(id);
         }
-
-        public void CancelAll()
-        {
-            lock (Posted)
-                Posted.Clear();
-        }
     }
 
     public sealed class PendingIntent : Java.Lang.Object
@@ -138,8 +122,6 @@ namespace Android.App
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, Kind.Activity);
 
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, Kind.Broadcast);
-
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, Kind.Service);
 
         public void Send()
         {

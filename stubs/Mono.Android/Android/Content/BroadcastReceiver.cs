@@ -15,14 +15,6 @@ namespace Android.Content
         public Android.App.Result ResultCode { get; set; }
 
         public string ResultData { get; set; }
-
-        internal bool Aborted { get; set; }
-
-        public void AbortBroadcast() => Aborted = true;
-
-        public void ClearAbortBroadcast() => Aborted = false;
-
-        public bool AbortBroadcastValue => Aborted;
     }
 
     public class IntentFilter : Java.Lang.Object
@@ -49,12 +41,6 @@ namespace Android.Content
 
         public void AddCategory(string category) => categories.Add(category);
 
-        public bool HasAction(string action) => actions.Contains(action);
-
-        public int CountActions() => actions.Count;
-
-        public string GetAction(int index) => actions[index];
-
         internal bool Matches(Intent intent) => intent.Action != null && actions.Contains(intent.Action);
     }
 
@@ -73,6 +59,5 @@ namespace Android.Content
         public string Name { get; set; }
         public string Label { get; set; }
         public string Permission { get; set; }
-        public bool DirectBootAware { get; set; }
     }
 }

@@ -12,9 +12,6 @@ namespace Android.Content
     public abstract class Context : Java.Lang.Object
     {
         public const string ActivityService = "activity";
-        public const string AlarmService = "alarm";
-        public const string AudioService = "audio";
-        public const string ClipboardService = "clipboard";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
@@ -55,14 +52,10 @@ namespace Android.Content
 
         public virtual Java.IO.File FilesDir => Device.Folder("files");
 
-        public virtual Java.IO.File CacheDir => Device.Folder("cache");
-
         public virtual Java.IO.File ExternalCacheDir => Device.Folder(Path.Combine("external", "Android", "data", PackageName, "cache"));
 
         public virtual Java.IO.File GetExternalFilesDir(string type) =>
             Device.Folder(Path.Combine("external", "Android", "data", PackageName, "files", type ?? ""));
-
-        public virtual Java.IO.File GetDatabasePath(string name) => new Java.IO.File(Path.Combine(Device.Folder("databases").Path, name));
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Device.GetSharedPreferences(name);
 

@@ -10,13 +10,8 @@ namespace Android.Content
     {
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
-        public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
-        public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
-        public const string CategoryHome = "android.intent.category.HOME";
-        public const string ExtraStream = "android.intent.extra.STREAM";
 
         Bundle extras;
         readonly List<string> categories = new List<string>();
@@ -63,8 +58,6 @@ namespace Android.Content
 
         public Android.Net.Uri Data { get; set; }
 
-        public string DataString => Data?.ToString();
-
         public string Type { get; set; }
 
         public ActivityFlags Flags { get; set; }
@@ -103,19 +96,6 @@ namespace Android.Content
         {
             ComponentType = type;
             Component = new ComponentName(packageContext?.PackageName ?? "", type);
-            return this;
-        }
-
-        public Intent SetClassName(string packageName, string className)
-        {
-            Component = new ComponentName(packageName, className);
-            ComponentType = Component.ManagedType;
-            return this;
-        }
-
-        public Intent SetData(Android.Net.Uri data)
-        {
-            Data = data;
             return this;
         }
 
@@ -173,34 +153,12 @@ namespace Android.Content
         public Intent PutExtra(string name, Bundle value) { Put(name, value); return this; }
         public Intent PutExtra(string name, IParcelable value) { Put(name, value); return this; }
 
-        public Intent PutExtras(Bundle bundle)
-        {
-            if (bundle != null)
-                foreach (var kv in bundle.Values)
-                    Put(kv.Key, kv.Value);
-            return this;
-        }
-
-        public Intent PutStringArrayListExtra(string name, IList<string> value) { Put(name, value == null ? null : new List<string>(value)); return this; }
-
         public bool HasExtra(string name) => extras != null && extras.Values.ContainsKey(name);
 
         public string GetStringExtra(string name) => Get<string>(name, null);
         public int GetIntExtra(string name, int defaultValue) => Get(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => Get(name, defaultValue);
         public bool GetBooleanExtra(string name, bool defaultValue) => Get(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => Get(name, defaultValue);
-        public float GetFloatExtra(string name, float defaultValue) => Get(name, defaultValue);
-        public string[] GetStringArrayExtra(string name) => Get<string[]>(name, null);
-        public IList<string> GetStringArrayListExtra(string name) => Get<IList<string>>(name, null);
-        public Bundle GetBundleExtra(string name) => Get<Bundle>(name, null);
         public Java.Lang.Object GetParcelableExtra(string name) => Get<Java.Lang.Object>(name, null);
-
-        public void RemoveExtra(string name) => extras?.Values.Remove(name);
-
-        public int DescribeContents() => 0;
-
-        public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags) => dest.WriteBundle(extras);
 
         public override string ToString() => $"Intent {{ act={Action} cmp={Component?.ClassName} dat={Data} }}";
     }
@@ -233,11 +191,7 @@ namespace Android.Content
 
         public string ClassName { get; }
 
-        public string ShortClassName => ClassName;
-
         internal Type ManagedType { get; }
-
-        public string FlattenToString() => PackageName + "/" + ClassName;
     }
 
     [Flags]

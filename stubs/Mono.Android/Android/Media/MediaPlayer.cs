@@ -29,8 +29,6 @@ namespace Android.Media
 
         public static MediaPlayer Create(Context context, Android.Net.Uri uri) => new MediaPlayer { Source = uri?.ToString() };
 
-        public void SetDataSource(string path) => Source = path;
-
         public void Prepare()
         {
         }

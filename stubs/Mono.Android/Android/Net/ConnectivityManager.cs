@@ -1,4 +1,4 @@
-// Stands in for Android.Net.ConnectivityManager, Network, NetworkRequest, NetworkInfo and NetworkCapabilities
+// Stands in for Android.Net.ConnectivityManager, Network, NetworkRequest and NetworkInfo
 // (Mono.Android): network requests wait until the stand-in device is put on a Wi-Fi network that fits them
 // (AndroidDevice.ConnectWifi); the device never joins a network by itself.
 using System;
@@ -21,10 +21,6 @@ namespace Android.Net
         /// <summary>The network the app bound its process to, or null.</summary>
         public Network BoundNetwork { get; private set; }
 
-        public Network ActiveNetwork => device.Wifi.CurrentNetwork;
-
-        public NetworkInfo ActiveNetworkInfo => device.Wifi.CurrentNetwork == null ? null : device.Wifi.CurrentNetworkInfo();
-
         /// <summary>Network requests still waiting or served (request, callback).</summary>
         public IReadOnlyList<(NetworkRequest Request, NetworkCallback Callback)> Requests
         {
@@ -42,8 +38,6 @@ namespace Android.Net
 
         public void RequestNetwork(NetworkRequest request, NetworkCallback networkCallback, int timeoutMs) => RequestNetwork(request, networkCallback);
 
-        public void RegisterNetworkCallback(NetworkRequest request, NetworkCallback networkCallback) => RequestNetwork(request, networkCallback);
-
         public void UnregisterNetworkCallback(NetworkCallback networkCallback)
         {
             lock (requests)
@@ -55,8 +49,6 @@ namespace Android.Net
             BoundNetwork = network;
             return true;
         }
-
-        public NetworkCapabilities GetNetworkCapabilities(Network network) => network == null ? null : new NetworkCapabilities();
 
         internal void NetworkChanged(Network available, bool lost)
         {
@@ -77,7 +69,6 @@ namespace Android.Net
             public virtual void OnAvailable(Network network) { }
             public virtual void OnLost(Network network) { }
             public virtual void OnUnavailable() { }
-            public virtual void OnCapabilitiesChanged(Network network, NetworkCapabilities networkCapabilities) { }
         }
     }
 
@@ -89,13 +80,6 @@ namespace Android.Net
         }
 
         internal string Ssid { get; }
-    }
-
-    public class NetworkCapabilities : Java.Lang.Object
-    {
-        public bool HasTransport(TransportType transportType) => transportType == TransportType.Wifi;
-
-        public bool HasCapability(NetCapability capability) => true;
     }
 
     public class NetworkRequest : Java.Lang.Object
@@ -119,8 +103,6 @@ namespace Android.Net
                 request.Transports.Add(transportType);
                 return this;
             }
-
-            public Builder AddCapability(NetCapability capability) => this;
 
             public Builder RemoveCapability(NetCapability capability) => this;
 
@@ -158,12 +140,6 @@ namespace Android.Net
 
     public class NetworkInfo : Java.Lang.Object, Android.OS.IParcelable
     {
-        public int DescribeContents() => 0;
-
-        public void WriteToParcel(Android.OS.Parcel dest, Android.OS.ParcelableWriteFlags flags)
-        {
-        }
-
         readonly State state;
         readonly DetailedState detailedState;
 
@@ -194,7 +170,6 @@ namespace Android.Net
             public static State Connected { get; } = new State("CONNECTED");
             public static State Connecting { get; } = new State("CONNECTING");
             public static State Disconnected { get; } = new State("DISCONNECTED");
-            public static State Disconnecting { get; } = new State("DISCONNECTING");
 
             public string Name() => name;
 
@@ -213,7 +188,6 @@ namespace Android.Net
             public static DetailedState Connected { get; } = new DetailedState("CONNECTED");
             public static DetailedState Connecting { get; } = new DetailedState("CONNECTING");
             public static DetailedState Disconnected { get; } = new DetailedState("DISCONNECTED");
-            public static DetailedState ObtainingIpaddr { get; } = new DetailedState("OBTAINING_IPADDR");
 
             public string Name() => name;
 

@@ -66,21 +66,6 @@ namespace Android.Net
 
         public IList<string> PathSegments => (Path ?? "").Split('/', StringSplitOptions.RemoveEmptyEntries).ToList();
 
-        public string LastPathSegment => PathSegments.LastOrDefault();
-
-        public string GetQueryParameter(string key)
-        {
-            if (Query == null)
-                return null;
-            foreach (var pair in Query.Split('&'))
-            {
-                var parts = pair.Split('=', 2);
-                if (System.Uri.UnescapeDataString(parts[0]) == key)
-                    return parts.Length > 1 ? System.Uri.UnescapeDataString(parts[1].Replace('+', ' ')) : "";
-            }
-            return null;
-        }
-
         public override string ToString() => text;
     }
 }

@@ -8,8 +8,6 @@ namespace Android.OS
 
         public static string Model => Android.StandIn.AndroidDevice.Current?.Model ?? "";
 
-        public static string Brand => Manufacturer;
-
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt => Android.StandIn.AndroidDevice.Current?.SdkInt ?? BuildVersionCodes.Q;

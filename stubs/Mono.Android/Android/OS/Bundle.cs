@@ -18,11 +18,7 @@ namespace Android.OS
                     Values[kv.Key] = kv.Value;
         }
 
-        public ICollection<string> KeySet() => Values.Keys;
-
         public int Size() => Values.Count;
-
-        public bool IsEmpty => Values.Count == 0;
 
         public bool ContainsKey(string key) => Values.ContainsKey(key);
 
@@ -57,27 +53,5 @@ namespace Android.OS
         public void PutStringArrayList(string key, IList<string> value) => Values[key] = value == null ? null : new List<string>(value);
 
         public IList<string> GetStringArrayList(string key) => Values.TryGetValue(key, out var v) ? v as IList<string> : null;
-
-        public void PutStringArray(string key, string[] value) => Values[key] = value;
-
-        public string[] GetStringArray(string key) => Values.TryGetValue(key, out var v) ? v as string[] : null;
-
-        public void PutParcelable(string key, IParcelable value) => Values[key] = value;
-
-        public Java.Lang.Object GetParcelable(string key) => Values.TryGetValue(key, out var v) ? v as Java.Lang.Object : null;
-
-        public void PutBundle(string key, Bundle value) => Values[key] = value;
-
-        public Bundle GetBundle(string key) => Values.TryGetValue(key, out var v) ? v as Bundle : null;
-
-        public void PutAll(Bundle other)
-        {
-            foreach (var kv in other.Values)
-                Values[kv.Key] = kv.Value;
-        }
-
-        public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags) => dest.WriteBundle(this);
-
-        public int DescribeContents() => 0;
     }
 }

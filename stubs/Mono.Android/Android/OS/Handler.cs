@@ -59,17 +59,11 @@ namespace Android.OS
             return true;
         }
 
-        public bool SendEmptyMessage(int what) => SendMessage(new Message { What = what });
-
-        public bool SendEmptyMessageDelayed(int what, long delayMillis) => SendMessageDelayed(new Message { What = what }, delayMillis);
-
         public Message ObtainMessage() => new Message { Target = this };
 
         public Message ObtainMessage(int what) => new Message { Target = this, What = what };
 
         public Message ObtainMessage(int what, Java.Lang.Object obj) => new Message { Target = this, What = what, Obj = obj };
-
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) => looper.RemoveAll(this);
     }
 
     public sealed class Message : Java.Lang.Object
@@ -78,9 +72,7 @@ namespace Android.OS
 
         public int What { get; set; }
         public int Arg1 { get; set; }
-        public int Arg2 { get; set; }
         public Java.Lang.Object Obj { get; set; }
-        public Messenger ReplyTo { get; set; }
         public Handler Target { get; set; }
 
         public Bundle Data
@@ -92,8 +84,6 @@ namespace Android.OS
         public static Message Obtain() => new Message();
 
         public static Message Obtain(Handler h, int what) => new Message { Target = h, What = what };
-
-        public void SendToTarget() => Target?.SendMessage(this);
     }
 
     public class HandlerThread : Java.Lang.Object
@@ -156,7 +146,5 @@ namespace Android.OS
         public void Join() => thread?.Join();
 
         public void Join(long millis) => thread?.Join((int)millis);
-
-        public void Interrupt() => Quit();
     }
 }

@@ -54,8 +54,6 @@ namespace Android.OS
             current?.Run();
         }
 
-        public bool IsCurrentThread => System.Threading.Thread.CurrentThread == OwnerThread;
-
         public void Quit()
         {
             lock (gate)
@@ -81,12 +79,6 @@ namespace Android.OS
                 queue.Insert(i, entry);
                 Monitor.PulseAll(gate);
             }
-        }
-
-        internal void RemoveAll(Handler target)
-        {
-            lock (gate)
-                queue.RemoveAll(e => e.Target == target);
         }
 
         /// <summary>True when nothing is running and no message is due now.</summary>
@@ -143,7 +135,5 @@ namespace Android.OS
         static readonly Stopwatch clock = Stopwatch.StartNew();
 
         public static long UptimeMillis() => clock.ElapsedMilliseconds;
-
-        public static long ElapsedRealtime() => clock.ElapsedMilliseconds;
     }
 }

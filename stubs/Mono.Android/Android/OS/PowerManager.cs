@@ -22,10 +22,6 @@ namespace Android.OS
 
         public bool IsIgnoringBatteryOptimizations(string packageName) => IgnoringBatteryOptimizations;
 
-        public bool IsScreenOn => true;
-
-        public bool IsInteractive => true;
-
         /// <summary>True while any screen-bright lock is held.</summary>
         public bool ScreenKeptOn
         {
@@ -60,10 +56,6 @@ namespace Android.OS
             {
                 if (count > 0)
                     count--;
-            }
-
-            public void SetReferenceCounted(bool value)
-            {
             }
         }
     }

@@ -19,13 +19,8 @@ namespace Android.OS
         public static string DirectoryDocuments => "Documents";
         public static string DirectoryDownloads => "Download";
         public static string DirectoryDcim => "DCIM";
-        public static string DirectoryPictures => "Pictures";
-        public static string DirectoryMusic => "Music";
-        public static string DirectoryMovies => "Movies";
 
         public static string ExternalStorageState => MediaMounted;
-
-        public static Java.IO.File ExternalStorageDirectory => new Java.IO.File(Android.StandIn.AndroidDevice.Current.ExternalRoot);
 
         public static Java.IO.File GetExternalStoragePublicDirectory(string type)
         {

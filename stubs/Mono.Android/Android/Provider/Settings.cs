@@ -9,7 +9,6 @@ namespace Android.Provider
         public const string ActionManageOverlayPermission = "android.settings.action.MANAGE_OVERLAY_PERMISSION";
         public const string ActionWifiSettings = "android.settings.WIFI_SETTINGS";
         public const string ActionRequestIgnoreBatteryOptimizations = "android.settings.REQUEST_IGNORE_BATTERY_OPTIMIZATIONS";
-        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
 
         public static bool CanDrawOverlays(Context context) => Android.StandIn.AndroidDevice.Current.CanDrawOverlays;
     }

@@ -90,12 +90,25 @@ namespace Android.StandIn
             get { lock (activityRequests) return activityRequests.ToList(); }
         }
 
-        /// <summary>Acts as the started system page or app: its result goes to the caller's OnActivityResult.</summary>
+        /// <summary>
+        /// Acts as the started system page or app closing: its result goes to the caller's OnActivityResult, and the
+        /// caller, which the page covered (paused and stopped), comes back (OnRestart, OnStart, OnResume).
+        /// </summary>
         public void AnswerActivity(ActivityRequest request, Result resultCode, Intent data = null)
         {
             request.Answered = true;
-            if (request.RequestCode >= 0 && request.Caller != null)
-                Post(() => request.Caller.PerformActivityResult(request.RequestCode, resultCode, data));
+            var caller = request.Caller;
+            if (caller == null)
+                return;
+            Post(() =>
+            {
+                if (caller.State == Activity.LifecycleState.Destroyed)
+                    return;
+                if (request.RequestCode >= 0)
+                    caller.PerformActivityResult(request.RequestCode, resultCode, data);
+                if (caller == TopActivity && caller.State != Activity.LifecycleState.Resumed)
+                    Resume(caller);
+            });
         }
 
         /// <summary>Permission prompts shown, in order; answer them with AnswerPermissions.</summary>
@@ -140,6 +153,14 @@ namespace Android.StandIn
             {
                 lock (activityRequests)
                     activityRequests.Add(new ActivityRequest(caller, intent, requestCode));
+                Post(() =>
+                {
+                    if (caller != null && caller == TopActivity && caller.State == Activity.LifecycleState.Resumed)
+                    {
+                        caller.PerformPause();
+                        caller.PerformStop();
+                    }
+                });
                 return;
             }
             Post(() => LaunchActivity(type, intent, caller, requestCode));

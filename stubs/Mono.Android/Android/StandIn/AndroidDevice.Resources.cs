@@ -77,12 +77,6 @@ namespace Android.StandIn
             return strings.TryGetValue(name, out var value) ? value : name;
         }
 
-        internal string ResourceFile(string kind, string name)
-        {
-            var dir = Path.Combine(HeadFolder, "Resources", kind);
-            return Directory.Exists(dir) ? Directory.GetFiles(dir, name + ".*").FirstOrDefault() : null;
-        }
-
         // ---- layouts ----
 
         internal View Inflate(Context context, int layoutId, ViewGroup root, bool attachToRoot)

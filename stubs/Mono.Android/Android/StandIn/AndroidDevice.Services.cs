@@ -187,7 +187,7 @@ namespace Android.StandIn
         /// <summary>
         /// Delivers on the main looper: an explicit intent to a new instance of the named receiver; otherwise to each
         /// registered receiver whose filter names the action, then to each declared receiver whose [IntentFilter] does.
-        /// An ordered broadcast goes by filter priority and stops when a receiver aborts it.
+        /// An ordered broadcast goes by filter priority.
         /// </summary>
         internal void SendBroadcast(Context from, Intent intent, bool ordered)
         {
@@ -217,10 +217,7 @@ namespace Android.StandIn
                 foreach (var target in targets)
                 {
                     target.Receiver.IsOrderedBroadcast = ordered;
-                    target.Receiver.Aborted = false;
                     target.Receiver.OnReceive(target.Context, intent);
-                    if (ordered && target.Receiver.Aborted)
-                        break;
                 }
             });
         }

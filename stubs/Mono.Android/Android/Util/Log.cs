@@ -15,7 +15,6 @@ namespace Android.Util
         public static int Info(string tag, string msg) => Write("I", tag, msg);
         public static int Warn(string tag, string msg) => Write("W", tag, msg);
         public static int Error(string tag, string msg) => Write("E", tag, msg);
-        public static int Verbose(string tag, string msg) => Write("V", tag, msg);
         public static int Debug(string tag, string format, params object[] args) => Write("D", tag, string.Format(format, args));
         public static int Error(string tag, string format, params object[] args) => Write("E", tag, string.Format(format, args));
     }

@@ -1,4 +1,4 @@
-// Stands in for Android.Views.MotionEvent, KeyEvent, Keycode, IMenu and IMenuItem (Mono.Android): input events a test
+// Stands in for Android.Views.MotionEvent, KeyEvent, Keycode and IMenuItem (Mono.Android): input events a test
 // makes to act as the person (MotionEvent.Obtain, new KeyEvent) and the menu item a toolbar hands to the activity.
 using System;
 
@@ -17,8 +17,6 @@ namespace Android.Views
 
         public MotionEventActions Action { get; private set; }
 
-        public MotionEventActions ActionMasked => Action;
-
         public float RawX { get; private set; }
 
         public float RawY { get; private set; }
@@ -26,10 +24,6 @@ namespace Android.Views
         public float GetX() => x;
 
         public float GetY() => y;
-
-        public float GetRawX() => RawX;
-
-        public float GetRawY() => RawY;
 
         public void Recycle()
         {
@@ -79,9 +73,5 @@ namespace Android.Views
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
-    }
-
-    public interface IMenu : Android.Runtime.IJavaObject
-    {
     }
 }

@@ -35,8 +35,6 @@ namespace Android.Views
 
         public bool Enabled { get; set; } = true;
 
-        public bool Focusable { get; set; }
-
         public float Alpha { get; set; } = 1;
 
         public float TranslationX { get; set; }
@@ -83,14 +81,6 @@ namespace Android.Views
             return true;
         }
 
-        public bool PerformLongClick()
-        {
-            if (LongClick == null)
-                return false;
-            LongClick(this, new LongClickEventArgs(true));
-            return true;
-        }
-
         /// <summary>Delivers a touch as the person's finger would.</summary>
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
@@ -108,8 +98,6 @@ namespace Android.Views
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
         public void SetBackgroundColor(Android.Graphics.Color color) => Background = new ColorDrawable(color);
-
-        public void SetBackgroundResource(int resid) => Background = new Drawable();
 
         public void SetBackgroundDrawable(Drawable d) => Background = d;
 
@@ -136,22 +124,6 @@ namespace Android.Views
             new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(action, delayMillis);
             return true;
         }
-
-        public void Invalidate()
-        {
-        }
-
-        public void RequestLayout()
-        {
-        }
-
-        public bool RequestFocus() => true;
-
-        public void ClearFocus()
-        {
-        }
-
-        public View FocusSearch(FocusSearchDirection direction) => null;
 
         public T FindViewById<T>(int id) where T : View => FindViewTraversal(id) as T;
 
@@ -189,13 +161,6 @@ namespace Android.Views
         {
             bool OnTouch(View v, MotionEvent e);
         }
-
-        public interface IOnClickListener : Android.Runtime.IJavaObject
-        {
-            void OnClick(View v);
-        }
-
-        public void SetOnClickListener(IOnClickListener listener) => Click += (s, e) => listener.OnClick(this);
     }
 
     public interface IViewParent : Android.Runtime.IJavaObject
@@ -264,8 +229,6 @@ namespace Android.Views
                 view.Parent = null;
         }
 
-        public void RemoveViewAt(int index) => RemoveView(children[index]);
-
         public virtual void RemoveAllViews()
         {
             foreach (var child in children)
@@ -291,8 +254,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
-            public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
             {
@@ -345,10 +306,6 @@ namespace Android.Views
         }
 
         protected ContextThemeWrapper(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public void SetTheme(int resid)
         {
         }
     }

@@ -21,8 +21,6 @@ namespace Android.Views
 
         public View ContentView { get; internal set; }
 
-        public View DecorView => ContentView;
-
         public Drawable BackgroundDrawable { get; private set; }
 
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
@@ -35,8 +33,6 @@ namespace Android.Views
 
         public void SetBackgroundDrawable(Drawable drawable) => BackgroundDrawable = drawable;
 
-        public void SetBackgroundDrawableResource(int resId) => BackgroundDrawable = new Drawable();
-
         public void SetLayout(int width, int height)
         {
             Attributes.Width = width;
@@ -44,14 +40,6 @@ namespace Android.Views
         }
 
         public void SetGravity(GravityFlags gravity) => Attributes.Gravity = gravity;
-
-        public void SetSoftInputMode(SoftInput mode)
-        {
-        }
-
-        public void SetStatusBarColor(Android.Graphics.Color color)
-        {
-        }
 
         public void SetType(WindowManagerTypes type) => Attributes.Type = type;
     }
@@ -116,14 +104,6 @@ namespace Android.Views
         public int Width => metrics.WidthPixels;
 
         public int Height => metrics.HeightPixels;
-
-        public void GetMetrics(Android.Util.DisplayMetrics outMetrics)
-        {
-            outMetrics.WidthPixels = metrics.WidthPixels;
-            outMetrics.HeightPixels = metrics.HeightPixels;
-            outMetrics.Density = metrics.Density;
-            outMetrics.DensityDpi = metrics.DensityDpi;
-        }
     }
 
     public class WindowManagerLayoutParams : ViewGroup.LayoutParams
@@ -146,7 +126,6 @@ namespace Android.Views
         public int X { get; set; }
         public int Y { get; set; }
         public float Alpha { get; set; } = 1;
-        public float DimAmount { get; set; }
     }
 
     public enum WindowManagerTypes

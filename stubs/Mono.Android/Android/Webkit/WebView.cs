@@ -126,12 +126,6 @@ namespace Android.Webkit
             PageContent = data;
         }
 
-        public void Reload()
-        {
-            if (Url != null)
-                Post(() => Load(Url));
-        }
-
         public void EvaluateJavascript(string script, IValueCallback resultCallback)
         {
             lock (scripts)
@@ -196,9 +190,6 @@ namespace Android.Webkit
         public bool LoadWithOverviewMode { get; set; }
         public bool BuiltInZoomControls { get; set; }
         public bool DisplayZoomControls { get; set; }
-        public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
-        public bool MediaPlaybackRequiresUserGesture { get; set; }
-        public string UserAgentString { get; set; } = "";
         public CacheModes CacheMode { get; set; }
         public MixedContentHandling MixedContentMode { get; set; }
         public bool AppCacheEnabled { get; private set; }

@@ -10,8 +10,6 @@ namespace Android.Webkit
     {
         public virtual WebResourceResponse ShouldInterceptRequest(WebView view, IWebResourceRequest request) => null;
 
-        public virtual bool ShouldOverrideUrlLoading(WebView view, IWebResourceRequest request) => false;
-
         public virtual void OnPageStarted(WebView view, string url, Bitmap favicon) { }
 
         public virtual void OnPageFinished(WebView view, string url) { }
@@ -23,15 +21,8 @@ namespace Android.Webkit
     {
         public virtual bool OnShowFileChooser(WebView webView, IValueCallback filePathCallback, FileChooserParams fileChooserParams) => false;
 
-        public virtual void OnProgressChanged(WebView view, int newProgress) { }
-
-        public virtual void OnReceivedTitle(WebView view, string title) { }
-
         public abstract class FileChooserParams : Java.Lang.Object
         {
-            public abstract string[] GetAcceptTypes();
-
-            public abstract bool IsCaptureEnabled { get; }
         }
     }
 
@@ -99,8 +90,6 @@ namespace Android.Webkit
     {
         public bool Proceeded { get; private set; }
 
-        public void Proceed() => Proceeded = true;
-
         public void Cancel() => Proceeded = false;
     }
 
@@ -144,12 +133,6 @@ namespace Android.Webkit
 
         public void Flush()
         {
-        }
-
-        public void RemoveAllCookies(IValueCallback callback)
-        {
-            lock (cookies)
-                cookies.Clear();
         }
     }
 }

@@ -35,23 +35,7 @@ namespace Android.Widget
 
         public GravityFlags Gravity { get; set; }
 
-        public Android.Graphics.Color CurrentTextColor { get; private set; }
-
         public event EventHandler TextChanged;
-
-        public void SetText(string value) => Text = value;
-
-        public void SetTextColor(Android.Graphics.Color color) => CurrentTextColor = color;
-
-        public void SetTextSize(Android.Util.ComplexUnitType unit, float size) => TextSize = size;
-
-        public void SetSingleLine(bool singleLine)
-        {
-        }
-
-        public void SetMaxLines(int maxLines)
-        {
-        }
 
         public Drawable[] CompoundDrawables { get; private set; } = new Drawable[4];
 
@@ -66,10 +50,6 @@ namespace Android.Widget
         }
 
         public EditText(Context context, Android.Util.IAttributeSet attrs) : base(context)
-        {
-        }
-
-        public void SetSelection(int index)
         {
         }
     }
@@ -158,24 +138,6 @@ namespace Android.Widget
         public void SetImageBitmap(Android.Graphics.Bitmap bm) => Source = bm;
 
         public void SetImageURI(Android.Net.Uri uri) => Source = uri;
-
-        public void SetImageResource(int resId) => Source = new Drawable { Name = Android.StandIn.AndroidDevice.Current.ResourceName("drawable", resId) };
-
-        public void SetScaleType(ScaleType scaleType)
-        {
-        }
-
-        public enum ScaleType
-        {
-            Matrix,
-            FitXy,
-            FitStart,
-            FitCenter,
-            FitEnd,
-            Center,
-            CenterCrop,
-            CenterInside,
-        }
     }
 
     public class ImageButton : ImageView
@@ -278,18 +240,7 @@ namespace Android.Widget
             public LayoutParams(int width, int height) : base(width, height)
             {
             }
-
-            public void AddRule(LayoutRules verb)
-            {
-            }
         }
-    }
-
-    public enum LayoutRules
-    {
-        AlignParentBottom = 12,
-        AlignParentTop = 10,
-        CenterInParent = 13,
     }
 
     public class ScrollView : FrameLayout
@@ -316,8 +267,6 @@ namespace Android.Widget
         }
 
         public int DividerHeight { get; set; } = 1;
-
-        public Drawable Divider { get; set; }
     }
 
     public enum Orientation

@@ -15,5 +15,7 @@ namespace Java.IO
         protected File(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public string Path { get; }
+
+        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
     }
 }

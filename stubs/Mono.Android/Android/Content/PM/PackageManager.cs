@@ -32,8 +32,6 @@ namespace Android.Content.PM
 
         public Drawable GetApplicationIcon(string packageName) => new Drawable { Name = "application_icon" };
 
-        public Intent GetLaunchIntentForPackage(string packageName) => device.LaunchIntentFor(packageName);
-
         public sealed class NameNotFoundException : Android.Util.AndroidException
         {
             public NameNotFoundException(string name) : base(name)
@@ -47,7 +45,6 @@ namespace Android.Content.PM
         public string PackageName;
         public string VersionName;
         public int VersionCode;
-        public long LongVersionCode => VersionCode;
         public ApplicationInfo ApplicationInfo;
     }
 

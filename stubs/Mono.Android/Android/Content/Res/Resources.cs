@@ -18,6 +18,8 @@ namespace Android.Content.Res
 
         public Configuration Configuration { get; } = new Configuration();
 
+        public AssetManager Assets => device.Assets;
+
         public DisplayMetrics DisplayMetrics => device.DisplayMetrics;
 
         /// <summary>The head's Resources/values/*.xml string of that name; the name itself when the head has none.</summary>
@@ -28,16 +30,6 @@ namespace Android.Content.Res
         public Drawable GetDrawable(int id) => new Drawable { Name = device.ResourceName("drawable", id) ?? throw new NotFoundException(id.ToString()) };
 
         public Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
-
-        public int GetColor(int id) => 0;
-
-        public int GetIdentifier(string name, string defType, string defPackage) => device.ResourceId(defType, name);
-
-        public Stream OpenRawResource(int id)
-        {
-            var name = device.ResourceName("raw", id) ?? throw new NotFoundException(id.ToString());
-            return File.OpenRead(device.ResourceFile("raw", name) ?? throw new NotFoundException(name));
-        }
 
         public sealed class Theme : Java.Lang.Object
         {
@@ -55,8 +47,6 @@ namespace Android.Content.Res
     {
         public Orientation Orientation { get; set; } = Orientation.Portrait;
         public float FontScale { get; set; } = 1;
-        public int ScreenWidthDp { get; set; }
-        public int ScreenHeightDp { get; set; }
     }
 
     public enum Orientation

@@ -6,14 +6,6 @@ namespace Android.Graphics.Drawables
     {
         /// <summary>The drawable resource's name, where it came from one.</summary>
         public string Name { get; set; }
-
-        public int IntrinsicWidth => 0;
-
-        public int IntrinsicHeight => 0;
-
-        public void SetBounds(int left, int top, int right, int bottom)
-        {
-        }
     }
 
     public class ColorDrawable : Drawable

@@ -9,7 +9,6 @@ namespace Android.Net.Wifi
     public class WifiManager : Java.Lang.Object
     {
         public const string NetworkStateChangedAction = "android.net.wifi.STATE_CHANGE";
-        public const string WifiStateChangedAction = "android.net.wifi.WIFI_STATE_CHANGED";
         public const string ExtraNetworkInfo = "networkInfo";
 
         readonly Android.StandIn.AndroidDevice device;
@@ -36,12 +35,6 @@ namespace Android.Net.Wifi
 
         internal Network CurrentNetwork { get; private set; }
 
-        public bool SetWifiEnabled(bool enabled)
-        {
-            IsWifiEnabled = enabled;
-            return true;
-        }
-
         public int AddNetwork(WifiConfiguration config)
         {
             lock (configured)
@@ -51,8 +44,6 @@ namespace Android.Net.Wifi
             }
             return config.NetworkId;
         }
-
-        public int UpdateNetwork(WifiConfiguration config) => config.NetworkId;
 
         public bool EnableNetwork(int netId, bool attemptConnect)
         {
@@ -67,12 +58,6 @@ namespace Android.Net.Wifi
             lock (configured)
                 return configured.RemoveAll(c => c.NetworkId == netId) > 0;
         }
-
-        public bool SaveConfiguration() => true;
-
-        public bool Disconnect() => true;
-
-        public bool Reconnect() => true;
 
         internal NetworkInfo CurrentNetworkInfo() => CurrentNetwork == null
             ? new NetworkInfo(NetworkInfo.State.Disconnected, NetworkInfo.DetailedState.Disconnected, null)
@@ -110,7 +95,6 @@ namespace Android.Net.Wifi
         public string BSSID { get; internal set; }
         public int NetworkId { get; internal set; } = -1;
         public int IpAddress { get; internal set; }
-        public int Rssi { get; internal set; }
         public SupplicantState SupplicantState { get; internal set; } = SupplicantState.Disconnected;
     }
 
@@ -122,7 +106,6 @@ namespace Android.Net.Wifi
         public string PreSharedKey { get; set; }
         public bool HiddenSSID { get; set; }
         public string[] WepKeys { get; set; } = new string[4];
-        public int WepTxKeyIndex { get; set; }
         public int Priority { get; set; }
         public WifiStatus StatusField { get; set; }
         public Java.Util.BitSet AllowedAuthAlgorithms { get; } = new Java.Util.BitSet();
@@ -130,12 +113,6 @@ namespace Android.Net.Wifi
         public Java.Util.BitSet AllowedKeyManagement { get; } = new Java.Util.BitSet();
         public Java.Util.BitSet AllowedPairwiseCiphers { get; } = new Java.Util.BitSet();
         public Java.Util.BitSet AllowedProtocols { get; } = new Java.Util.BitSet();
-
-        public int DescribeContents() => 0;
-
-        public void WriteToParcel(Android.OS.Parcel dest, Android.OS.ParcelableWriteFlags flags)
-        {
-        }
     }
 
     public sealed class WifiNetworkSpecifier : NetworkSpecifier
@@ -153,8 +130,6 @@ namespace Android.Net.Wifi
                 return this;
             }
 
-            public Builder SetBssid(MacAddress bssid) => this;
-
             public Builder SetWpa2Passphrase(string passphrase)
             {
                 specifier.Passphrase = passphrase;
@@ -166,8 +141,6 @@ namespace Android.Net.Wifi
                 specifier.Passphrase = passphrase;
                 return this;
             }
-
-            public Builder SetIsHiddenSsid(bool isHiddenSsid) => this;
 
             public WifiNetworkSpecifier Build() => specifier;
         }

@@ -8,10 +8,6 @@ namespace AndroidX.Core.App
 {
     public class NotificationCompat : Java.Lang.Object
     {
-        public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
-        public const int PriorityMax = 2;
-
         public class Builder : Java.Lang.Object
         {
             readonly Notification notification = new Notification();
@@ -73,20 +69,6 @@ namespace AndroidX.Core.App
             public Builder SetContentIntent(PendingIntent intent)
             {
                 notification.ContentIntent = intent;
-                return this;
-            }
-
-            public Builder SetOngoing(bool ongoing)
-            {
-                notification.Ongoing = ongoing;
-                return this;
-            }
-
-            public Builder SetPriority(int priority) => this;
-
-            public Builder SetChannelId(string channelId)
-            {
-                notification.ChannelId = channelId;
                 return this;
             }
 

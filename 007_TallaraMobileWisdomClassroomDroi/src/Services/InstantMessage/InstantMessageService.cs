@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Tallara.Mobile.Services;
+
+namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
+{
+    /// <summary>
+    /// Instant messages through InstantMessageAndroidService: Start starts the service, waits for its
+    /// "started" broadcast and binds it; messages come back through the callback receiver.
+    /// </summary>
+    public class InstantMessageService : IInstantMessageService
+    {
+        private readonly InstantMessageServiceConnection Connection = new InstantMessageServiceConnection();
+
+        private InstantMessageCallbackBroadcastReceiver CallbackBroadcastReceiver;
+
+        private TaskCompletionSource<bool> Starting;
+
+        public Action<InstantMessageContent> OnMessage { get; set; }
+
+        public async Task<InstantMessageStartResult> Start(InstantMessageStartOptions options)
+        {
+            var context = Application.Context;
+            if (CallbackBroadcastReceiver == null)
+            {
+                CallbackBroadcastReceiver = new InstantMessageCallbackBroadcastReceiver()
+                {
+                    OnMessage = msg => OnMessage?.Invoke(msg),
+                    OnCommand = cmd =>
+                    {
+                        if (cmd == "started")
+                        {
+                            Starting?.TrySetResult(true);
+                        }
+                    }
+                };
+                context.RegisterReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter));
+            }
+
+            Starting = new TaskCompletionSource<bool>();
+            var intent = InstantMessageStartAndroidOptions.From(options).ToIntent(context, typeof(InstantMessageAndroidService));
+            context.StartForegroundService(intent);
+            await Starting.Task;
+
+            context.BindService(intent, Connection, Bind.AutoCreate);
+            return new InstantMessageStartResult() { ServerIp = options.ServerIp, Port = options.Port };
+        }
+
+        public Task Stop()
+        {
+            Connection.Stop();
+            return Task.CompletedTask;
+        }
+
+        public Task Subscribe(IEnumerable<string> topics)
+        {
+            Connection.Subscribe(topics);
+            return Task.CompletedTask;
+        }
+
+        public Task Unsubscribe(IEnumerable<string> topics)
+        {
+            Connection.Unsubscribe(topics);
+            return Task.CompletedTask;
+        }
+
+        public Task SendMessages(InstantMessageContent msgContent)
+        {
+            Connection.SendMessages(msgContent);
+            return Task.CompletedTask;
+        }
+
+        public void Resume()
+        {
+            Connection.Resume();
+        }
+
+        public void Pause()
+        {
+            Connection.Pause();
+        }
+
+        public void Dispose()
+        {
+            if (CallbackBroadcastReceiver != null)
+            {
+                Application.Context.UnregisterReceiver(CallbackBroadcastReceiver);
+                CallbackBroadcastReceiver = null;
+            }
+            if (Connection.IsConnected)
+            {
+                Application.Context.UnbindService(Connection);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Stands in for SkiaSharp.Views.Forms.SKPaintSurfaceEventArgs: the surface and its image info of one paint pass.
+using System;
+
+namespace SkiaSharp.Views.Forms
+{
+    public class SKPaintSurfaceEventArgs : EventArgs
+    {
+        public SKPaintSurfaceEventArgs(SKSurface surface, SKImageInfo info)
+        {
+            Surface = surface;
+            Info = info;
+        }
+
+        public SKSurface Surface { get; }
+
+        public SKImageInfo Info { get; }
+    }
+}

@@ -1,0 +1,247 @@
+using System;
+using Android.StandIn;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Tallara.MiniApp;
+using Tallara.MiniApp.Droid;
+using Android.Webkit;
+using Android.Widget;
+using Tallara.MiniApp.Runtime;
+using Tallara.MiniApp.Services;
+using Tallara.Mobile;
+using Tallara.Mobile.Core.ApiClient;
+using Tallara.Mobile.Core.Dependency;
+using Tallara.Mobile.Services;
+using Tallara.Mobile.WisdomClassroom;
+using Tallara.Mobile.WisdomClassroom.Pages.Home;
+using SchoolPlatform;
+using Xunit;
+
+namespace WisdomClassroom.Tests
+{
+    public class MiniAppTests
+    {
+        private const string DemoResource = "WisdomClassroom.Tests.MiniApp.miniapp-demo.zip";
+
+        /// <summary>
+        /// Starts the framework and the mini-app module the way the app does (Setup, then
+        /// MobileApplication.InitMiniApp) on a fresh data folder given by the test as the host.
+        /// </summary>
+        private static IEnvironmentService Start(string repositoryUrl = "http://127.0.0.1:1")
+        {
+            Xamarin.Essentials.Platform.Init(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wisdomclassroom-miniapp-" + Guid.NewGuid().ToString("N"))).FullName);
+            FrameworkBootstrapper.Initialize();
+            FrameworkBootstrapper.InitializeAuthenticationService(new AuthenticationHandlers());
+            IocManager.Instance.IocContainer.RegisterSingleton<IMiniappLauncher>(new MiniappLauncher(null));
+            var env = DependencyResolver.Resolve<IEnvironmentService>();
+            MiniappModuleRegister.Initialize(env.AppRootPath, repositoryUrl);
+            return env;
+        }
+
+        private static void InstallDemo(IEnvironmentService env, bool isOverride)
+        {
+            MiniappModuleRegister.InstallAssemblyMiniappPackage("demo", env.AppCacheRootPath, typeof(MiniAppTests).Assembly, DemoResource, isOverride);
+        }
+
+        /// <summary>Writes a package zip (app.json, index.html, icon.png) into the folder.</summary>
+        private static string MakePackage(string folder, string name, string version)
+        {
+            var zip = Path.Combine(Directory.CreateDirectory(folder).FullName, $"{name}-{version}.zip");
+            using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                using (var writer = new StreamWriter(archive.CreateEntry("app.json").Open()))
+                {
+                    writer.Write(JsonConvert.SerializeObject(new
+                    {
+                        Name = name, Version = version, Icon = "icon.png", Main = "index",
+                        LaunchPaths = new Dictionary<string, string> { { "index", "index.html" } }
+                    }));
+                }
+                archive.CreateEntry("index.html");
+                archive.CreateEntry("icon.png");
+            }
+            return zip;
+        }
+
+        [Fact]
+        public void InstallAssemblyPackage_WritesRowAndFiles_SecondInstallReplaces()
+        {
+            var env = Start();
+            var packageManager = DependencyResolver.Resolve<IMiniappPackageManager>();
+
+            InstallDemo(env, true);
+            var first = packageManager.Get("Demo");
+            Assert.Equal("demo", first.Name);
+            Assert.Equal("1.0.0", first.Version);
+            Assert.True(File.Exists(Path.Combine(first.SavePath, "index.html")));
+            Assert.Equal(Path.Combine(first.SavePath, "icon.png"), first.Icon);
+
+            InstallDemo(env, true);
+            var second = Assert.Single(packageManager.GetAll());
+            Assert.NotEqual(first.SavePath, second.SavePath);
+            Assert.False(Directory.Exists(first.SavePath));
+            Assert.True(File.Exists(Path.Combine(second.SavePath, "app.json")));
+
+            packageManager.Uninstall(second.Id);
+            Assert.Null(packageManager.Get("demo"));
+            Assert.False(Directory.Exists(second.SavePath));
+        }
+
+        /// <summary>
+        /// Starts the app as the Android launcher does, with a student signed in (the offline demo account, as an
+        /// earlier session left it), installs the demo package, opens miniapp://demo as a tap on its link would and
+        /// returns the mini-app's web view (in MiniappActivity) once its page is loaded.
+        /// </summary>
+        private static (AndroidDevice device, WebView webView, string subPath) OpenDemo()
+        {
+            var dataFolder = Path.Combine(Path.GetTempPath(), "wisdomclassroom-miniapp-" + Guid.NewGuid().ToString("N"));
+            Xamarin.Essentials.Platform.Init(dataFolder);
+            Xamarin.Essentials.SecureStorage.SetAsync(AppConsts.StorageKey_PlatformDeviceToken, "LocalDemo_DeviceToken_1").Wait();
+            var device = AndroidLauncher.Program.Start(dataFolder);
+            Assert.True(device.RunUntil(() => AndroidLauncher.Program.CurrentPage() is HomePage, 30000), "The shell is not on screen.");
+            device.RunUntilIdle();
+            InstallDemo(DependencyResolver.Resolve<IEnvironmentService>(), true);
+
+            Assert.True(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://demo")));
+            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity, 30000));
+            var container = device.Invoke(() => device.TopActivity.FindViewById<RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer));
+            var webView = (WebView)container.GetChildAt(0);
+            Assert.True(device.RunUntil(() => webView.PageContent != null, 30000));
+            return (device, webView, DependencyResolver.Resolve<IMiniappPackageManager>().Get("demo").SubPathName);
+        }
+
+        [Fact]
+        public void UriModule_OpensInstalledMiniapp_RefusesUnknown()
+        {
+            var (device, webView, subPath) = OpenDemo();
+
+            Assert.Equal($"lmapp://{subPath}/index.html", webView.Url);
+            Assert.Contains("demo", webView.PageContent);
+            Assert.False(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://unknown-app")));
+        }
+
+        [Fact]
+        public void UrlScheme_ServesPackageFileWithMimeType_RefusesPathLeavingPackage()
+        {
+            var (device, webView, subPath) = OpenDemo();
+            Assert.Equal("text/html", webView.PageResponse.MimeType);
+
+            webView.LoadUrl($"lmapp://{subPath}/lmbridge.js");
+            device.RunUntilIdle();
+            Assert.Contains("postInvokeAction", webView.PageContent);
+
+            webView.LoadUrl($"lmapp://{subPath}/../../miniapp.db3");
+            device.RunUntilIdle();
+            Assert.Equal(404, webView.PageResponse.StatusCode);
+        }
+
+        /// <summary>The page calls the bridge (as lmbridge.js does) and waits for the reply evaluated in the web view.</summary>
+        private static dynamic Invoke(AndroidDevice device, WebView webView, string eventName, object data, string callbackId)
+        {
+            webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction",
+                JsonConvert.SerializeObject(new { eventName, data = data == null ? null : JsonConvert.SerializeObject(data), callbackId }));
+            string script = null;
+            Assert.True(device.RunUntil(() => (script = webView.EvaluatedScripts.FirstOrDefault(m => m.Contains($"receiveInvokeResult({{\"callbackId\":\"{callbackId}\""))) != null, 30000));
+            var json = script.Substring(script.IndexOf("receiveInvokeResult(") + "receiveInvokeResult(".Length);
+            return JsonConvert.DeserializeObject(json.Substring(0, json.IndexOf("); }")));
+        }
+
+        [Fact]
+        public void Bridge_KnownEventReachesHandlerAndReplies_UnknownFails()
+        {
+            var (device, webView, _) = OpenDemo();
+
+            var reply = Invoke(device, webView, "MiniappControlLock", null, "c1");
+            Assert.True((bool)reply.success);
+            Assert.True(((MiniappActivity)device.TopActivity).MiniappContext.IsLocked);
+
+            reply = Invoke(device, webView, "NoSuchEvent", new { }, "c2");
+            Assert.False((bool)reply.success);
+        }
+
+        [Fact]
+        public void HttpRequestHandler_RelaysStatusHeadersAndBody()
+        {
+            var (device, webView, _) = OpenDemo();
+            // No classroom link is up, so mini-app requests carry the platform token of the signed-in user.
+            DependencyResolver.Resolve<IAuthenticationService>().SetAccessToken("platform-token");
+            using var server = new LocalServer(request =>
+                request.Headers["Cookie"] == "TOKEN=platform-token" && request.Url.Query == "?q=1"
+                    ? (201, "text/plain", Encoding.UTF8.GetBytes("created"))
+                    : (400, "text/plain", Encoding.UTF8.GetBytes("bad")));
+
+            var reply = Invoke(device, webView, "HttpRequest", new { url = server.Url + "items", method = "get", queryParameters = new { q = 1 } }, "h1");
+
+            Assert.True((bool)reply.success);
+            Assert.Equal(201, (int)reply.dataContent.statusCode);
+            Assert.Equal("created", (string)reply.dataContent.data);
+            // Header names are case-insensitive; the reply writes them camel-cased.
+            Assert.Contains(((JObject)reply.dataContent.header).Properties(), p => p.Name.Equals("X-Test", StringComparison.OrdinalIgnoreCase) && (string)p.Value == "yes");
+        }
+
+        [Fact]
+        public async Task UpdateService_InstallsNewerVersion_KeepsEqualOne()
+        {
+            // The repository (stand-in on 127.0.0.1) lists keep 1.0.0 and newer 2.0.0.
+            var repositoryFolder = Path.Combine(Path.GetTempPath(), "miniapp-repository-" + Guid.NewGuid().ToString("N"));
+            MakePackage(repositoryFolder, "keep", "1.0.0");
+            MakePackage(repositoryFolder, "newer", "2.0.0");
+            await using var repository = await SchoolPlatformServer.StartAsync(new SchoolPlatformData { MiniappFolder = repositoryFolder });
+            Start(repository.BaseAddress);
+            var packageManager = DependencyResolver.Resolve<IMiniappPackageManager>();
+            var installed = Path.Combine(Path.GetTempPath(), "miniapp-installed-" + Guid.NewGuid().ToString("N"));
+            packageManager.Install(MakePackage(installed, "keep", "1.0.0"));
+            packageManager.Install(MakePackage(installed, "newer", "1.0.0"));
+            var kept = packageManager.Get("keep");
+
+            var updateService = DependencyResolver.Resolve<IMiniappPackageUpdateService>();
+            var updates = (await updateService.CheckAsync()).ToList();
+            Assert.Equal("newer", Assert.Single(updates).Name);
+            updateService.Update(updates);
+
+            Assert.Equal("2.0.0", Assert.Single(packageManager.GetAll(), m => m.Name == "newer").Version);
+            Assert.Equal(kept.SavePath, packageManager.Get("keep").SavePath);
+        }
+
+        /// <summary>An HTTP server on 127.0.0.1 answering each request with the given status, type and body.</summary>
+        private sealed class LocalServer : IDisposable
+        {
+            private readonly HttpListener Listener = new HttpListener();
+
+            public LocalServer(Func<HttpListenerRequest, (int status, string type, byte[] body)> answer)
+            {
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                Url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
+                probe.Stop();
+                Listener.Prefixes.Add(Url);
+                Listener.Start();
+                Task.Run(async () =>
+                {
+                    while (Listener.IsListening)
+                    {
+                        var http = await Listener.GetContextAsync();
+                        var (status, type, body) = answer(http.Request);
+                        http.Response.StatusCode = status;
+                        http.Response.ContentType = type;
+                        http.Response.Headers["X-Test"] = "yes";
+                        http.Response.OutputStream.Write(body, 0, body.Length);
+                        http.Response.Close();
+                    }
+                });
+            }
+
+            public string Url { get; }
+
+            public void Dispose() => Listener.Close();
+        }
+    }
+}
