@@ -55,6 +55,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
             Mvx.IoCProvider.RegisterSingleton<IFileViewerService>(new FileViewerService());
             RegisterRequestActivityResultServices();
             TallaraConsole.Init(new Services.DebugViewer.DebugViewerService(this));
+            // Results of requests started over a mini-app activity come back here too.
+            DependencyResolver.Resolve<IActivityResultMiniappLauncher>().SetActivityResultCallback(OnActivityResult);
             ActivateScreenLockOnUiThread();
         }
 

@@ -84,11 +84,11 @@ namespace Xamarin.Essentials
 
         public static string Name => App.Name;
 
-        public static string PackageName => App.Name;
+        public static string PackageName => global::Android.StandIn.AndroidDevice.Current?.PackageName ?? App.Name;
 
         public static Version Version => App.Version;
 
-        public static string VersionString => App.Version?.ToString(3);
+        public static string VersionString => global::Android.StandIn.AndroidDevice.Current?.VersionName ?? App.Version?.ToString(3);
     }
 
     public enum NetworkAccess

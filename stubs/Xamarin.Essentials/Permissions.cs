@@ -1,4 +1,7 @@
-// Stands in for Xamarin.Essentials.Permissions: the stand-in device's user has granted the app's permissions.
+// Stands in for Xamarin.Essentials.Permissions (its Android side): a permission is granted when the device granted
+// all its runtime Android permissions; a request shows the device's permission prompt on the top activity and waits
+// for the answer the activity hands to Platform.OnRequestPermissionsResult. Without an Android device all are granted.
+using System.Linq;
 using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
@@ -35,18 +38,25 @@ namespace Xamarin.Essentials
         {
             public virtual (string androidPermission, bool isRuntime)[] RequiredPermissions => new (string, bool)[0];
 
+            string[] RuntimePermissions => RequiredPermissions.Where(p => p.isRuntime).Select(p => p.androidPermission).ToArray();
+
             public override Task<PermissionStatus> CheckStatusAsync()
             {
-                return Task.FromResult(PermissionStatus.Granted);
+                return Task.FromResult(Platform.CheckPermissions(RuntimePermissions));
             }
 
             public override Task<PermissionStatus> RequestAsync()
             {
-                return Task.FromResult(PermissionStatus.Granted);
+                return Platform.CheckPermissions(RuntimePermissions) == PermissionStatus.Granted
+                    ? Task.FromResult(PermissionStatus.Granted)
+                    : Platform.RequestPermissionsAsync(RuntimePermissions);
             }
         }
 
-        public class Camera : BasePlatformPermission { }
+        public class Camera : BasePlatformPermission
+        {
+            public override (string androidPermission, bool isRuntime)[] RequiredPermissions => new[] { (Android.Manifest.Permission.Camera, true) };
+        }
 
         public class Media : BasePlatformPermission { }
 

@@ -1,5 +1,10 @@
 // Stands in for Xamarin.Essentials.Platform: the host gives the app its data folder and main thread here.
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.Content.PM;
+using Android.StandIn;
 
 namespace Xamarin.Essentials
 {
@@ -23,9 +28,32 @@ namespace Xamarin.Essentials
             return AppDataFolder ?? throw new InvalidOperationException("Xamarin.Essentials.Platform.Init has not been given the app data folder.");
         }
 
-        // The host's permission dialog has answered already when this is called; nothing waits on it here.
-        public static void OnRequestPermissionsResult<TPermission>(int requestCode, string[] permissions, TPermission[] grantResults)
+        static readonly Dictionary<int, TaskCompletionSource<PermissionStatus>> permissionRequests = new Dictionary<int, TaskCompletionSource<PermissionStatus>>();
+        static int lastPermissionRequestCode;
+
+        internal static PermissionStatus CheckPermissions(string[] permissions)
         {
+            var app = AndroidDevice.Current?.Application;
+            return app == null || permissions.All(p => app.CheckSelfPermission(p) == Permission.Granted) ? PermissionStatus.Granted : PermissionStatus.Denied;
+        }
+
+        internal static Task<PermissionStatus> RequestPermissionsAsync(string[] permissions)
+        {
+            var request = new TaskCompletionSource<PermissionStatus>(TaskCreationOptions.RunContinuationsAsynchronously);
+            int requestCode;
+            lock (permissionRequests)
+                permissionRequests[requestCode = ++lastPermissionRequestCode] = request;
+            AndroidDevice.Current.TopActivity.RequestPermissions(permissions, requestCode);
+            return request.Task;
+        }
+
+        // The activity hands the prompt's answer here; the request waiting on that code completes.
+        public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+        {
+            TaskCompletionSource<PermissionStatus> request;
+            lock (permissionRequests)
+                if (permissionRequests.Remove(requestCode, out request))
+                    request.TrySetResult(grantResults.All(g => g == Permission.Granted) ? PermissionStatus.Granted : PermissionStatus.Denied);
         }
     }
 }

@@ -2,22 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Android.StandIn;
-using MvvmCross;
-using MvvmCross.Forms.Platforms.Android.Core;
-using MvvmCross.Forms.Platforms.Android.Views;
-using MvvmCross.Forms.Views;
-using MvvmCross.ViewModels;
-using Tallara.MiniApp;
-using Tallara.MiniApp.Droid;
-using Tallara.MiniApp.Runtime;
-using Tallara.Mobile;
 using Tallara.Mobile.Behaviors;
-using Tallara.Mobile.Core.Dependency;
-using Tallara.Mobile.Services;
-using Tallara.Mobile.WisdomClassroom;
-using Tallara.Mobile.WisdomClassroom.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -25,9 +11,8 @@ using Xunit;
 namespace WisdomClassroom.Tests
 {
     /// <summary>
-    /// Starts the Forms app on the stand-in device the way the Android head does (its Setup, then its
-    /// MvvmCross Forms activity: MobileApplication.Initialize → AppStart), and acts on the screen as the
-    /// person would. Until the head (007) builds, AppHeadSetup below plays its Setup.
+    /// Starts the app by the launcher path (the head's SplashActivity: Setup → MobileApplication.Initialize
+    /// → AppStart → MainActivity) and acts on the screen as the person would.
     /// </summary>
     public sealed class AppTestHost
     {
@@ -42,11 +27,10 @@ namespace WisdomClassroom.Tests
         public static AppTestHost Start(string dataFolder = null, IDictionary<string, string> secureStorage = null)
         {
             dataFolder ??= Path.Combine(Path.GetTempPath(), "wisdomclassroom-app-" + Guid.NewGuid().ToString("N"));
-            var device = AndroidDevice.Create(typeof(AppTestHost).Assembly, AppContext.BaseDirectory, dataFolder);
-            Xamarin.Essentials.Platform.Init(device.DataFolder, () => device.IsMainThread, device.Post);
+            Xamarin.Essentials.Platform.Init(dataFolder);
             foreach (var item in secureStorage ?? new Dictionary<string, string>())
                 Xamarin.Essentials.SecureStorage.SetAsync(item.Key, item.Value).Wait();
-            device.Launch(typeof(AppHeadActivity));
+            var device = AndroidLauncher.Program.Start(dataFolder);
             var host = new AppTestHost(device);
             Assert.True(device.RunUntil(() => host.CurrentPage != null, 30000), "No page on screen.");
             host.Idle();
@@ -54,13 +38,7 @@ namespace WisdomClassroom.Tests
         }
 
         /// <summary>The page the person sees: inside navigation and tabs, the current one.</summary>
-        public Page CurrentPage => Device.Invoke(() =>
-        {
-            Page page = Application.Current?.MainPage;
-            while (page is IPageContainer<Page> container && container.CurrentPage != null)
-                page = container.CurrentPage;
-            return page;
-        });
+        public Page CurrentPage => Device.Invoke(AndroidLauncher.Program.CurrentPage);
 
         public T ViewModel<T>() where T : class => Device.Invoke(() => CurrentPage.BindingContext as T);
 
@@ -75,7 +53,7 @@ namespace WisdomClassroom.Tests
         }
 
         /// <summary>Taps the button with that text on the current page.</summary>
-        public void Tap(string text) => Device.Invoke(() => ((IButtonController)Views<Button>(CurrentPage).Single(b => b.Text == text)).SendClicked());
+        public void Tap(string text) => Device.Invoke(() => ((IButtonController)Views<Button>(CurrentPage).Single(b => b.Text == text && b.IsVisible)).SendClicked());
 
         /// <summary>Taps the table cell whose texts include that text.</summary>
         public void TapCell(string text) => Device.Invoke(() =>
@@ -107,65 +85,5 @@ namespace WisdomClassroom.Tests
             foreach (var child in children.SelectMany(Views<T>))
                 yield return child;
         }
-    }
-
-    /// <summary>Plays the head's Setup (007 Setup.CreateApp) until the head builds: framework, device folders, platform services, then the app.</summary>
-    public class AppHeadSetup : MvxFormsAndroidSetup<MobileApplication, App>
-    {
-        public override IEnumerable<Assembly> GetViewAssemblies()
-        {
-            var assemblies = new List<Assembly>(base.GetViewAssemblies());
-            assemblies.Add(typeof(MiniappModuleRegister).Assembly);
-            return assemblies;
-        }
-
-        protected override IMvxApplication CreateApp()
-        {
-            FrameworkBootstrapper.Initialize();
-            DependencyResolver.Resolve<IEnvironmentService>().ChangeConfig(new DeviceFolders(ApplicationContext));
-            Mvx.IoCProvider.RegisterSingleton<IUserRoleGetter>(new StudentRole());
-            Mvx.IoCProvider.RegisterSingleton<IQrcodeReaderService>(new NoScanner());
-            var miniappLauncher = new MiniappLauncher(ApplicationContext);
-            Mvx.IoCProvider.RegisterSingleton<IMiniappLauncher>(miniappLauncher);
-            Mvx.IoCProvider.RegisterSingleton<IActivityResultMiniappLauncher>(miniappLauncher);
-            return base.CreateApp();
-        }
-
-        sealed class StudentRole : IUserRoleGetter
-        {
-            public string GetRoleName() => "STUDENT";
-        }
-
-        sealed class NoScanner : IQrcodeReaderService
-        {
-            public void Scan(Action<ScanOutput> callback)
-            {
-            }
-        }
-
-        sealed class DeviceFolders : IEnvironmentConfigration
-        {
-            public DeviceFolders(Android.Content.Context context)
-            {
-                ExternalDocumentsPath = context.GetExternalFilesDir(Android.OS.Environment.DirectoryDocuments)?.AbsolutePath;
-                ExternalDownloadsPath = context.GetExternalFilesDir(Android.OS.Environment.DirectoryDownloads)?.AbsolutePath;
-                ExternalCacheRootPath = context.ExternalCacheDir?.AbsolutePath;
-            }
-
-            public string AppRootPath { get; } = Xamarin.Essentials.FileSystem.AppDataDirectory;
-            public string AppDatabaseRootPath { get; } = Xamarin.Essentials.FileSystem.AppDataDirectory;
-            public string AppCacheRootPath { get; } = Xamarin.Essentials.FileSystem.CacheDirectory;
-            public string ExternalDocumentsPath { get; }
-            public string ExternalDownloadsPath { get; }
-            public string ExternalCacheRootPath { get; }
-            public string PublicDCIMPath => null;
-            public string PublicDocumentsPath => null;
-            public string PublicDownloadsPath => null;
-        }
-    }
-
-    /// <summary>Plays the head's MainActivity until the head builds.</summary>
-    public class AppHeadActivity : MvxFormsAppCompatActivity<MainViewModel>
-    {
     }
 }

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Android.StandIn;
+using ClassroomBox;
 using Huawei.Hms.HmsScanKit;
 using Newtonsoft.Json;
 using Tallara.MiniApp.Droid;
@@ -121,6 +125,30 @@ namespace WisdomClassroom.Tests
             Assert.Contains("\"callbackId\":\"7\"", reply);
             Assert.Contains("\"success\":true", reply);
             Assert.True(screenLock.IsActivated);
+        }
+
+        [Fact]
+        public async Task InstantMessages_GoThroughTheAndroidServiceBothWays()
+        {
+            await using var box = await ClassroomBoxServer.StartAsync();
+            var device = StartApp();
+            var messages = DependencyResolver.Resolve<IInstantMessageService>();
+            var received = new BlockingCollection<InstantMessageContent>();
+            messages.OnMessage = received.Add;
+
+            var start = device.Invoke(() => messages.Start(new InstantMessageStartOptions { ServerIp = "127.0.0.1", Port = box.BrokerPort, UserClientId = "student-1" }));
+            Assert.True(device.RunUntil(() => start.IsCompleted, 20000));
+            device.RunUntilIdle();
+            Assert.Equal(box.BrokerPort, start.Result.Port);
+
+            await messages.Subscribe(new[] { "/CLASS1" });
+            Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1")));
+            await box.PublishAsync("/CLASS1", "hello");
+            Assert.True(SpinWait.SpinUntil(() => received.Any(m => m.Type == "message" && m.Topic == "/CLASS1" && m.Content == "hello"), 10000));
+
+            await messages.SendMessages(new InstantMessageContent { Topic = "/BOX", Content = "hi" });
+            Assert.True(device.RunUntil(() => box.Received.Contains(new System.Collections.Generic.KeyValuePair<string, string>("/BOX", "hi"))));
+            await messages.Stop();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Android.StandIn;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
@@ -7,13 +6,16 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Tallara.MiniApp;
-using Tallara.MiniApp.Droid;
+using Android.StandIn;
 using Android.Webkit;
 using Android.Widget;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using SchoolPlatform;
+using Tallara.MiniApp;
+using Tallara.MiniApp.Droid;
 using Tallara.MiniApp.Runtime;
 using Tallara.MiniApp.Services;
 using Tallara.Mobile;
@@ -22,7 +24,6 @@ using Tallara.Mobile.Core.Dependency;
 using Tallara.Mobile.Services;
 using Tallara.Mobile.WisdomClassroom;
 using Tallara.Mobile.WisdomClassroom.Pages.Home;
-using SchoolPlatform;
 using Xunit;
 
 namespace WisdomClassroom.Tests
@@ -143,11 +144,14 @@ namespace WisdomClassroom.Tests
             Assert.Equal(404, webView.PageResponse.StatusCode);
         }
 
-        /// <summary>The page calls the bridge (as lmbridge.js does) and waits for the reply evaluated in the web view.</summary>
+        /// <summary>The page calls the bridge (as lmbridge.js does; no event: a call made before) and waits for the reply evaluated in the web view.</summary>
         private static dynamic Invoke(AndroidDevice device, WebView webView, string eventName, object data, string callbackId)
         {
-            webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction",
-                JsonConvert.SerializeObject(new { eventName, data = data == null ? null : JsonConvert.SerializeObject(data), callbackId }));
+            if (eventName != null)
+            {
+                webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction",
+                    JsonConvert.SerializeObject(new { eventName, data = data == null || data is string ? data : JsonConvert.SerializeObject(data), callbackId }));
+            }
             string script = null;
             Assert.True(device.RunUntil(() => (script = webView.EvaluatedScripts.FirstOrDefault(m => m.Contains($"receiveInvokeResult({{\"callbackId\":\"{callbackId}\""))) != null, 30000));
             var json = script.Substring(script.IndexOf("receiveInvokeResult(") + "receiveInvokeResult(".Length);
@@ -185,6 +189,24 @@ namespace WisdomClassroom.Tests
             Assert.Equal("created", (string)reply.dataContent.data);
             // Header names are case-insensitive; the reply writes them camel-cased.
             Assert.Contains(((JObject)reply.dataContent.header).Properties(), p => p.Name.Equals("X-Test", StringComparison.OrdinalIgnoreCase) && (string)p.Value == "yes");
+        }
+
+        [Fact]
+        public void FileTransfer_CancelTaskById_StopsTheDownload()
+        {
+            var (device, webView, _) = OpenDemo();
+            using var release = new ManualResetEventSlim();
+            // The server holds the download until the test ends.
+            using var server = new LocalServer(request => (release.Wait(60000) ? 200 : 504, "text/plain", new byte[1]));
+
+            webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction",
+                JsonConvert.SerializeObject(new { eventName = "FileTransferDownload", data = JsonConvert.SerializeObject(new { url = server.Url + "a.txt", isTempFile = true, taskId = "t1" }), callbackId = "d1" }));
+            var cancel = Invoke(device, webView, "FileTransferCancelTask", "t1", "x1");
+            var download = Invoke(device, webView, null, null, "d1");
+            release.Set();
+
+            Assert.True((bool)cancel.success);
+            Assert.False((bool)download.success);
         }
 
         [Fact]

@@ -21,5 +21,7 @@ namespace Java.Interop
         public JniArgumentValue(IntPtr value) : this() { l = value; }
 
         public IntPtr Handle => l;
+
+        internal object As(char jniType) => jniType switch { 'Z' => z, 'B' or 'C' or 'S' or 'I' => i, 'J' => j, 'F' => f, _ => (object)l };
     }
 }

@@ -69,6 +69,9 @@ namespace Java.Interop
 
         public static object GetValue(IntPtr handle) => Find(handle)?.Value;
 
+        /// <summary>What a handle stands for in managed code: its string, its managed peer, else its value.</summary>
+        public static object Describe(IntPtr handle) => Find(handle) is Entry e ? (e.ClassName == "java/lang/String" ? e.Value : (object)e.Peer ?? e.Value) : null;
+
         public static string GetClassName(IntPtr handle) => Find(handle)?.ClassName ?? "java/lang/Object";
 
         /// <summary>Deletes a reference: strings and arrays are freed with it; objects and classes live on with their peers.</summary>

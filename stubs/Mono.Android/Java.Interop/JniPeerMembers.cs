@@ -1,6 +1,7 @@
 // Stands in for Java.Interop.JniPeerMembers (Java.Interop): the binding's gate to the Java methods and fields of one
 // Java type. No Java runs: calls do nothing and answer the default, a Java object returned gets a new handle (so
-// GetObject<T> gives it a managed peer of the asked type), and fields keep the values the code sets.
+// GetObject<T> gives it a managed peer of the asked type), and fields keep the values the code sets. The device records
+// each method call, and answers what a test acting as the Java SDK set for it (AndroidDevice.JavaCalls, AnswerJavaCall).
 using System;
 
 namespace Java.Interop
@@ -11,8 +12,8 @@ namespace Java.Interop
         {
             JniPeerType = new JniType(jniPeerTypeName);
             ManagedPeerType = managedPeerType;
-            InstanceMethods = new JniInstanceMethods();
-            StaticMethods = new JniStaticMethods();
+            InstanceMethods = new JniInstanceMethods(jniPeerTypeName);
+            StaticMethods = new JniStaticMethods(jniPeerTypeName);
             InstanceFields = new JniInstanceFields();
             StaticFields = new JniStaticFields(JniPeerType.PeerReference.Handle);
         }
@@ -26,9 +27,18 @@ namespace Java.Interop
 
         static JniObjectReference Result(string encodedMember) => JniHandles.NewResult(JniHandles.ValueType(encodedMember));
 
+        static unsafe T Call<T>(string jniClass, string encodedMember, IJavaPeerable self, JniArgumentValue* parameters, Func<T> otherwise)
+        {
+            var device = Android.StandIn.AndroidDevice.Current;
+            var answer = device?.RecordJavaCall(jniClass, encodedMember, self, parameters);
+            return answer is T value ? value : otherwise();
+        }
+
         public sealed unsafe class JniInstanceMethods
         {
-            internal JniInstanceMethods() { }
+            readonly string jniClass;
+
+            internal JniInstanceMethods(string jniClass) { this.jniClass = jniClass; }
 
             public JniObjectReference StartCreateInstance(string constructorSignature, Type declaringType, JniArgumentValue* parameters)
             {
@@ -37,29 +47,31 @@ namespace Java.Interop
 
             public void FinishCreateInstance(string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
 
-            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Result(encodedMember);
+            public void InvokeVirtualVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call<object>(jniClass, encodedMember, self, parameters, () => null);
+            public bool InvokeVirtualBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => false);
+            public int InvokeVirtualInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => 0);
+            public long InvokeVirtualInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => 0);
+            public JniObjectReference InvokeVirtualObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => Result(encodedMember));
 
-            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { }
-            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => false;
-            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => 0;
-            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Result(encodedMember);
+            public void InvokeAbstractVoidMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call<object>(jniClass, encodedMember, self, parameters, () => null);
+            public bool InvokeAbstractBooleanMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => false);
+            public int InvokeAbstractInt32Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => 0);
+            public long InvokeAbstractInt64Method(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => 0);
+            public JniObjectReference InvokeAbstractObjectMethod(string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call(jniClass, encodedMember, self, parameters, () => Result(encodedMember));
         }
 
         public sealed unsafe class JniStaticMethods
         {
-            internal JniStaticMethods() { }
+            readonly string jniClass;
 
-            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) { }
-            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => false;
-            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => 0;
-            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => 0;
-            public float InvokeSingleMethod(string encodedMember, JniArgumentValue* parameters) => 0;
-            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => Result(encodedMember);
+            internal JniStaticMethods(string jniClass) { this.jniClass = jniClass; }
+
+            public void InvokeVoidMethod(string encodedMember, JniArgumentValue* parameters) => Call<object>(jniClass, encodedMember, null, parameters, () => null);
+            public bool InvokeBooleanMethod(string encodedMember, JniArgumentValue* parameters) => Call(jniClass, encodedMember, null, parameters, () => false);
+            public int InvokeInt32Method(string encodedMember, JniArgumentValue* parameters) => Call(jniClass, encodedMember, null, parameters, () => 0);
+            public long InvokeInt64Method(string encodedMember, JniArgumentValue* parameters) => Call(jniClass, encodedMember, null, parameters, () => 0);
+            public float InvokeSingleMethod(string encodedMember, JniArgumentValue* parameters) => Call(jniClass, encodedMember, null, parameters, () => 0);
+            public JniObjectReference InvokeObjectMethod(string encodedMember, JniArgumentValue* parameters) => Call(jniClass, encodedMember, null, parameters, () => Result(encodedMember));
         }
 
         public sealed class JniInstanceFields

@@ -204,11 +204,12 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
         }
 
         /// <summary>
-        /// Reuses the builder from CreateNotification, so it must run after that. A non-empty
-        /// reason adds vibration.
+        /// Reuses the builder from CreateNotification, or makes one when Init failed before it. A
+        /// non-empty reason adds vibration.
         /// </summary>
         private void ServiceQuitNotification(string reason = "")
         {
+            NotificationBuilder ??= new NotificationCompat.Builder(this, "wisdomclassroom_screen").SetSmallIcon(Resource.Drawable.Icon_ScreenShared_sm);
             var intent = new Intent(Intent.ActionMain);
             intent.AddCategory(Intent.CategoryLauncher);
             intent.SetComponent(new ComponentName(this, Java.Lang.Class.FromType(typeof(MainActivity))));

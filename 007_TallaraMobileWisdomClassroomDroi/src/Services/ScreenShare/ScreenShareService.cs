@@ -160,6 +160,10 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
                     }
                 }
             }
+            else
+            {
+                Status = ScreenShareStatus.Stoped;
+            }
         }
     }
 

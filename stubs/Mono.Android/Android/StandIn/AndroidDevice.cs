@@ -162,7 +162,11 @@ namespace Android.StandIn
             if (device != null)
                 lock (device.uncaught)
                     device.uncaught.Add(ex);
+            device?.DefaultUncaughtExceptionHandler?.UncaughtException(new Java.Lang.Thread(), ex as Java.Lang.Throwable ?? new Java.Lang.Throwable(ex.Message));
         }
+
+        /// <summary>The process's Thread.DefaultUncaughtExceptionHandler.</summary>
+        internal Java.Lang.Thread.IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
 
         /// <summary>
         /// Pumps until the main looper has stayed idle (nothing due) for a short while, or the timeout passes. Throws
