@@ -31,10 +31,11 @@ namespace AndroidLauncher
             return 0;
         }
 
-        /// <summary>What the Android launcher does when the app icon is tapped: the app's process on the device, then its MainLauncher activity.</summary>
-        public static AndroidDevice Start(string dataFolder)
+        /// <summary>What the Android launcher does when the app icon is tapped: the app's process on the device (set up as the phone is, e.g. its API level), then its MainLauncher activity.</summary>
+        public static AndroidDevice Start(string dataFolder, Action<AndroidDevice> phone = null)
         {
             var device = AndroidDevice.Create(typeof(Tallara.Mobile.WisdomClassroom.Droid.Setup).Assembly, AppContext.BaseDirectory, dataFolder);
+            phone?.Invoke(device);
             Xamarin.Essentials.Platform.Init(device.DataFolder, () => device.IsMainThread, device.Post);
             device.LaunchMainActivity();
             return device;

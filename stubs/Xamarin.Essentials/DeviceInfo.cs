@@ -144,8 +144,13 @@ namespace Xamarin.Essentials
             return Task.CompletedTask;
         }
 
+        // Asks the device for an app that views the file (ACTION_VIEW); the stand-in device records the request.
         public static Task OpenAsync(OpenFileRequest request)
         {
+            var intent = new Android.Content.Intent(Android.Content.Intent.ActionView)
+                .SetDataAndType(Android.Net.Uri.FromFile(new Java.IO.File(request.File.FullPath)), "*/*")
+                .AddFlags(Android.Content.ActivityFlags.NewTask | Android.Content.ActivityFlags.GrantReadUriPermission);
+            Android.App.Application.Context.StartActivity(intent);
             return Task.CompletedTask;
         }
     }

@@ -73,13 +73,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.Evaluation
             // constructor throw, which Start reports as an engine error.
             var jp = new JSONObject(this.Request.EvalParamJsonString);
             // Overwrites any "audio" key already present in the request JSON.
-            jp.Put("audio", VoiceAudioInfoAndroid.Create(this.Request.AudioInfo));
+            var audio = VoiceAudioInfoAndroid.Create(this.Request.AudioInfo);
+            jp.Put("audio", new JSONObject(Newtonsoft.Json.JsonConvert.SerializeObject(new { audio.audioType, audio.sampleRate, audio.channel, audio.sampleBytes })));
             return jp;
         }
 
         /// <summary>
-        /// Derives from Java.Lang.Object so it can be passed to JSONObject.Put; its lower-case
-        /// property names match the expected audio field names.
+        /// Its lower-case property names match the expected audio field names; they go to
+        /// JSONObject.Put as a nested JSON object.
         /// </summary>
         public class VoiceAudioInfoAndroid : Java.Lang.Object
         {
