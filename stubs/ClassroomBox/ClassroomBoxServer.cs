@@ -23,6 +23,9 @@ namespace ClassroomBox
 
         public const string RouteTablePath = "/Translayer/Figure.Config/json/routetable";
 
+        /// <summary>The lesson's interaction state (what a mini-app names as ClassroomInteractOption.UrlRefreshInteractState).</summary>
+        public const string InteractStatePath = "/lesson/interact-state";
+
         /// <summary>The sender id of the box's own messages.</summary>
         public const string BoxClientId = "classroom-box";
 
@@ -36,6 +39,14 @@ namespace ClassroomBox
         private readonly Dictionary<string, HashSet<string>> Subscriptions = new Dictionary<string, HashSet<string>>();
 
         private readonly List<KeyValuePair<string, string>> ReceivedMessages = new List<KeyValuePair<string, string>>();
+
+        private object InteractState = new { IsActive = true, NeedInteract = false };
+
+        /// <summary>The teacher's side: whether the lesson runs, and the interaction (id and type) students are asked to join, if any.</summary>
+        public void SetInteract(bool isActive, string interactId = null, string interactType = null)
+        {
+            InteractState = new { IsActive = isActive, NeedInteract = interactId != null, InteractiveInfo = new { Id = interactId, Type = interactType } };
+        }
 
         /// <summary>What api/ServerDevice answers; the link compares it with ClassroomLinkOption.ServerId.</summary>
         public string DeviceId { get; }
@@ -83,6 +94,10 @@ namespace ClassroomBox
             else if (HttpMethods.IsGet(ctx.Request.Method) && ctx.Request.Path.Equals(RouteTablePath, StringComparison.OrdinalIgnoreCase))
             {
                 body = new Dictionary<string, string> { ["message_queue"] = $"tcp://127.0.0.1:{BrokerPort}" };
+            }
+            else if (HttpMethods.IsGet(ctx.Request.Method) && ctx.Request.Path.Equals(InteractStatePath, StringComparison.OrdinalIgnoreCase))
+            {
+                body = InteractState;
             }
             if (body == null)
             {

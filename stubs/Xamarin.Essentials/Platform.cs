@@ -1,4 +1,5 @@
-// Stands in for Xamarin.Essentials.Platform: the host gives the app its data folder and main thread here.
+// Stands in for Xamarin.Essentials.Platform: the host gives the app its data folder and main thread here; permission
+// prompts go to the Android device and their answers come back through OnRequestPermissionsResult.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -115,6 +115,11 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
         {
             if (CurrentNetworkCallback != null)
             {
+                // Releasing the request leaves the network, so the process is unbound and the
+                // next connect asks again.
+                ConnectivityManagerLazy.Value.UnregisterNetworkCallback(CurrentNetworkCallback);
+                ConnectivityManagerLazy.Value.BindProcessToNetwork(null);
+                IsConnectSucessWifiNetworkDetail = null;
                 CurrentNetworkCallback.Dispose();
                 CurrentNetworkCallback = null;
             }
