@@ -46,22 +46,11 @@ namespace WisdomClassroom.Tests
         /// <summary>The app as the launcher starts it, for a student who signed in before (the local demo account).</summary>
         void Start(Action<AndroidDevice> phone = null)
         {
-            var dataFolder = Path.Combine(Path.GetTempPath(), "wisdomclassroom-services-" + Guid.NewGuid().ToString("N"));
-            Xamarin.Essentials.Platform.Init(dataFolder);
-            Xamarin.Essentials.SecureStorage.SetAsync("PlatformDeviceToken", "LocalDemo_DeviceToken_1").Wait();
-            Device = AndroidLauncher.Program.Start(dataFolder, phone);
-            Assert.True(Device.RunUntil(() => AndroidLauncher.Program.CurrentPage() != null, 30000), "No page on screen.");
-            Device.RunUntilIdle();
+            Device = AppTestHost.Start(secureStorage: new System.Collections.Generic.Dictionary<string, string> { { "PlatformDeviceToken", "LocalDemo_DeviceToken_1" } }, phone: phone).Device;
         }
 
         /// <summary>Opens the installed demo mini-app, as its miniapp:// link does.</summary>
-        void OpenMiniapp()
-        {
-            Assert.True(Device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://student-class-material")));
-            Assert.True(Device.RunUntil(() => Device.TopActivity is MiniappActivity));
-            Device.RunUntilIdle();
-            Page = Device.Invoke(() => (WebView)Device.TopActivity.FindViewById<RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer).GetChildAt(0));
-        }
+        void OpenMiniapp() => Page = AppTestHost.OpenMiniapp(Device, "student-class-material");
 
         /// <summary>The page calls the bridge (from the WebView's bridge thread); returns the callback id.</summary>
         string Call(string eventName, object data)
@@ -373,7 +362,7 @@ namespace WisdomClassroom.Tests
             return stream.ToArray();
         }
 
-        static int ClosedPort()
+        internal static int ClosedPort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Android.StandIn;
+using Tallara.MiniApp.Droid;
 using Tallara.Mobile.Behaviors;
+using Tallara.Mobile.Core.Dependency;
+using Tallara.Mobile.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -23,14 +26,14 @@ namespace WisdomClassroom.Tests
             Device = device;
         }
 
-        /// <summary>A new app process on the data folder (a fresh one unless given); seed fills its secure storage first.</summary>
-        public static AppTestHost Start(string dataFolder = null, IDictionary<string, string> secureStorage = null)
+        /// <summary>A new app process on the data folder (a fresh one unless given); seed fills its secure storage first, phone sets up the device.</summary>
+        public static AppTestHost Start(string dataFolder = null, IDictionary<string, string> secureStorage = null, Action<AndroidDevice> phone = null)
         {
             dataFolder ??= Path.Combine(Path.GetTempPath(), "wisdomclassroom-app-" + Guid.NewGuid().ToString("N"));
             Xamarin.Essentials.Platform.Init(dataFolder);
             foreach (var item in secureStorage ?? new Dictionary<string, string>())
                 Xamarin.Essentials.SecureStorage.SetAsync(item.Key, item.Value).Wait();
-            var device = AndroidLauncher.Program.Start(dataFolder);
+            var device = AndroidLauncher.Program.Start(dataFolder, phone);
             var host = new AppTestHost(device);
             Assert.True(device.RunUntil(() => host.CurrentPage != null, 30000), "No page on screen.");
             host.Idle();
@@ -69,6 +72,17 @@ namespace WisdomClassroom.Tests
         {
             Assert.True(Device.RunUntil(() => PageDialogs.Pending.Any(), 30000), "No dialog shown.");
             return PageDialogs.Pending.Last();
+        }
+
+        /// <summary>Opens an installed mini-app as its miniapp:// link does; returns its web view (in MiniappActivity) once the page is loaded.</summary>
+        public static Android.Webkit.WebView OpenMiniapp(AndroidDevice device, string name)
+        {
+            Assert.True(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://" + name)));
+            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity, 30000));
+            var webView = (Android.Webkit.WebView)device.Invoke(() => device.TopActivity.FindViewById<Android.Widget.RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer).GetChildAt(0));
+            Assert.True(device.RunUntil(() => webView.PageContent != null, 30000));
+            device.RunUntilIdle();
+            return webView;
         }
 
         public void Answer(PageDialog dialog, string button) => Device.Invoke(() => dialog.Answer(button));

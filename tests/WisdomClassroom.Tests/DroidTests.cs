@@ -6,8 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.StandIn;
 using ClassroomBox;
-using Huawei.Hms.HmsScanKit;
-using Newtonsoft.Json;
 using Tallara.MiniApp.Droid;
 using Tallara.MiniApp.Runtime;
 using Tallara.Mobile.Core.Dependency;
@@ -28,13 +26,7 @@ namespace WisdomClassroom.Tests
     /// <summary>The Android head (007), started as the launcher starts it: a new device and data folder, then SplashActivity.</summary>
     public class DroidTests
     {
-        private static AndroidDevice StartApp()
-        {
-            var device = AndroidLauncher.Program.Start(Path.Combine(Path.GetTempPath(), "wisdomclassroom-droid-" + Guid.NewGuid().ToString("N")));
-            Assert.True(device.RunUntil(() => AndroidLauncher.Program.CurrentPage() != null, 30000), "No page on screen.");
-            device.RunUntilIdle();
-            return device;
-        }
+        private static AndroidDevice StartApp() => AppTestHost.Start().Device;
 
         [Fact]
         public void Launch_SplashSetsRoleFromPackageName_AndHandsOverToMainActivity()
@@ -83,47 +75,19 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public void QrScan_MainActivityHandsTheScannedCodeToTheReader()
-        {
-            var device = StartApp();
-            string scanned = null;
-
-            device.Invoke(() => DependencyResolver.Resolve<IQrcodeReaderService>().Scan(output => scanned = output.Result));
-            Assert.True(device.RunUntil(() => device.TopActivity is ScanKitActivity || device.PermissionRequests.Any(r => !r.Answered)));
-            foreach (var request in device.PermissionRequests.Where(r => !r.Answered))
-            {
-                device.AnswerPermissions(request, true);
-            }
-            Assert.True(device.RunUntil(() => device.TopActivity is ScanKitActivity));
-            device.Invoke(() => ((ScanKitActivity)device.TopActivity).Scan("miniapp://student-class-material"));
-
-            Assert.True(device.RunUntil(() => scanned != null));
-            Assert.Equal("miniapp://student-class-material", scanned);
-        }
-
-        [Fact]
         public void MiniappUri_OpensMiniappActivity_PageLoadsAndBridgeCallsReachTheHead()
         {
             var device = StartApp();
             var screenLock = DependencyResolver.Resolve<IScreenLockService>();
 
-            Assert.True(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://student-class-material")));
-            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity));
-            device.RunUntilIdle();
-            var webView = device.Invoke(() => (Android.Webkit.WebView)device.TopActivity.FindViewById<Android.Widget.RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer).GetChildAt(0));
+            var webView = AppTestHost.OpenMiniapp(device, "student-class-material");
             Assert.StartsWith("lmapp://", webView.Url);
             Assert.Equal(200, webView.PageResponse.StatusCode);
             Assert.False(string.IsNullOrEmpty(webView.PageContent));
 
             // The page asks to keep the screen on (MainActivity, now covered, let it go off).
             Assert.False(screenLock.IsActivated);
-            webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction",
-                JsonConvert.SerializeObject(new { eventName = "ScreenLock", data = "{\"action\":\"activate\"}", callbackId = "7" }));
-
-            Assert.True(device.RunUntil(() => webView.EvaluatedScripts.Any(s => s.Contains("receiveInvokeResult"))));
-            var reply = webView.EvaluatedScripts.Single(s => s.Contains("receiveInvokeResult"));
-            Assert.Contains("\"callbackId\":\"7\"", reply);
-            Assert.Contains("\"success\":true", reply);
+            Assert.True((bool)MiniAppTests.Invoke(device, webView, "ScreenLock", "{\"action\":\"activate\"}", "7").success);
             Assert.True(screenLock.IsActivated);
         }
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Text;
@@ -126,18 +124,23 @@ namespace WisdomClassroom.Tests
         {
             var authenticationService = FrameworkBootstrapper.InitializeAuthenticationService(new AuthenticationHandlers());
             var apiClient = DependencyResolver.Resolve<AppServiceApiClient>();
-            using (var server = new JsonServer("{\"user_portal\":\"http://127.0.0.1/portal\"}"))
+            string lastCookie = null;
+            using (var server = new MiniAppTests.LocalServer(request =>
+            {
+                lastCookie = request.Headers["Cookie"];
+                return (200, "application/json", Encoding.UTF8.GetBytes("{\"user_portal\":\"http://127.0.0.1/portal\"}"));
+            }))
             {
                 authenticationService.SetAccessToken("abc123");
                 var table = await apiClient.GetAsync<Dictionary<string, string>>(server.Url + "routetable");
 
                 Assert.Equal("http://127.0.0.1/portal", table["user_portal"]);
-                Assert.Equal("TOKEN=abc123", server.LastCookie);
+                Assert.Equal("TOKEN=abc123", lastCookie);
 
                 // Without a token no cookie goes out, so the request does not count as signed in.
                 authenticationService.SetAccessToken(null);
                 await apiClient.GetAsync(server.Url + "routetable");
-                Assert.Null(server.LastCookie);
+                Assert.Null(lastCookie);
             }
         }
 
@@ -267,42 +270,6 @@ namespace WisdomClassroom.Tests
             public void JoinLesson(ClassroomInteractOption option) { }
 
             public void LeaveLesson() { }
-        }
-
-        /// <summary>
-        /// Answers every request on 127.0.0.1 with the given JSON and remembers its Cookie header.
-        /// </summary>
-        private sealed class JsonServer : IDisposable
-        {
-            private readonly HttpListener Listener = new HttpListener();
-
-            public JsonServer(string json)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-                probe.Stop();
-                Listener.Prefixes.Add(Url);
-                Listener.Start();
-                Task.Run(async () =>
-                {
-                    while (Listener.IsListening)
-                    {
-                        var context = await Listener.GetContextAsync();
-                        LastCookie = context.Request.Headers["Cookie"];
-                        var body = Encoding.UTF8.GetBytes(json);
-                        context.Response.ContentType = "application/json";
-                        await context.Response.OutputStream.WriteAsync(body, 0, body.Length);
-                        context.Response.Close();
-                    }
-                });
-            }
-
-            public string Url { get; }
-
-            public string LastCookie { get; private set; }
-
-            public void Dispose() => Listener.Close();
         }
     }
 }

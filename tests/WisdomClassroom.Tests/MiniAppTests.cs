@@ -4,13 +4,11 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.StandIn;
 using Android.Webkit;
-using Android.Widget;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SchoolPlatform;
@@ -53,7 +51,7 @@ namespace WisdomClassroom.Tests
         }
 
         /// <summary>Writes a package zip (app.json, index.html, icon.png) into the folder.</summary>
-        private static string MakePackage(string folder, string name, string version)
+        internal static string MakePackage(string folder, string name, string version)
         {
             var zip = Path.Combine(Directory.CreateDirectory(folder).FullName, $"{name}-{version}.zip");
             using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
@@ -103,19 +101,12 @@ namespace WisdomClassroom.Tests
         /// </summary>
         private static (AndroidDevice device, WebView webView, string subPath) OpenDemo()
         {
-            var dataFolder = Path.Combine(Path.GetTempPath(), "wisdomclassroom-miniapp-" + Guid.NewGuid().ToString("N"));
-            Xamarin.Essentials.Platform.Init(dataFolder);
-            Xamarin.Essentials.SecureStorage.SetAsync(AppConsts.StorageKey_PlatformDeviceToken, "LocalDemo_DeviceToken_1").Wait();
-            var device = AndroidLauncher.Program.Start(dataFolder);
-            Assert.True(device.RunUntil(() => AndroidLauncher.Program.CurrentPage() is HomePage, 30000), "The shell is not on screen.");
-            device.RunUntilIdle();
+            var app = AppTestHost.Start(secureStorage: new Dictionary<string, string> { { AppConsts.StorageKey_PlatformDeviceToken, "LocalDemo_DeviceToken_1" } });
+            app.WaitFor<HomePage>();
+            var device = app.Device;
             InstallDemo(DependencyResolver.Resolve<IEnvironmentService>(), true);
 
-            Assert.True(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://demo")));
-            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity, 30000));
-            var container = device.Invoke(() => device.TopActivity.FindViewById<RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer));
-            var webView = (WebView)container.GetChildAt(0);
-            Assert.True(device.RunUntil(() => webView.PageContent != null, 30000));
+            var webView = AppTestHost.OpenMiniapp(device, "demo");
             return (device, webView, DependencyResolver.Resolve<IMiniappPackageManager>().Get("demo").SubPathName);
         }
 
@@ -145,7 +136,7 @@ namespace WisdomClassroom.Tests
         }
 
         /// <summary>The page calls the bridge (as lmbridge.js does; no event: a call made before) and waits for the reply evaluated in the web view.</summary>
-        private static dynamic Invoke(AndroidDevice device, WebView webView, string eventName, object data, string callbackId)
+        internal static dynamic Invoke(AndroidDevice device, WebView webView, string eventName, object data, string callbackId)
         {
             if (eventName != null)
             {
@@ -234,16 +225,13 @@ namespace WisdomClassroom.Tests
         }
 
         /// <summary>An HTTP server on 127.0.0.1 answering each request with the given status, type and body.</summary>
-        private sealed class LocalServer : IDisposable
+        internal sealed class LocalServer : IDisposable
         {
             private readonly HttpListener Listener = new HttpListener();
 
             public LocalServer(Func<HttpListenerRequest, (int status, string type, byte[] body)> answer)
             {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-                probe.Stop();
+                Url = $"http://127.0.0.1:{AndroidServicesTests.ClosedPort()}/";
                 Listener.Prefixes.Add(Url);
                 Listener.Start();
                 Task.Run(async () =>

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -443,16 +442,8 @@ namespace WisdomClassroom.Tests
         /// <summary>A mini-app repository folder holding one package of that name and version.</summary>
         static string Repository(string name, string version)
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wisdomclassroom-repository-" + Guid.NewGuid().ToString("N"))).FullName;
-            using var zip = ZipFile.Open(Path.Combine(folder, name + ".zip"), ZipArchiveMode.Create);
-            void Add(string entry, byte[] bytes)
-            {
-                using var stream = zip.CreateEntry(entry).Open();
-                stream.Write(bytes);
-            }
-            Add("app.json", Encoding.UTF8.GetBytes($"{{\"Name\":\"{name}\",\"DisplayName\":\"{name}\",\"Version\":\"{version}\",\"Icon\":\"icon.png\",\"Main\":\"index.html\"}}"));
-            Add("icon.png", SchoolPlatformData.TinyPng);
-            Add("index.html", Encoding.UTF8.GetBytes("<html></html>"));
+            var folder = Path.Combine(Path.GetTempPath(), "wisdomclassroom-repository-" + Guid.NewGuid().ToString("N"));
+            MiniAppTests.MakePackage(folder, name, version);
             return folder;
         }
 

@@ -27,8 +27,6 @@ namespace Android.App
 
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => LifecycleCallbacks.Add(callback);
 
-        public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => LifecycleCallbacks.Remove(callback);
-
         public interface IActivityLifecycleCallbacks : Android.Runtime.IJavaObject
         {
             void OnActivityCreated(Activity activity, Bundle savedInstanceState);

@@ -65,8 +65,6 @@ namespace Android.Content
             return null;
         }
 
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter, ReceiverFlags flags) => RegisterReceiver(receiver, filter);
-
         public virtual void UnregisterReceiver(BroadcastReceiver receiver) => Device.UnregisterReceiver(receiver);
 
         public virtual void SendBroadcast(Intent intent) => Device.SendBroadcast(this, intent, false);
@@ -114,13 +112,6 @@ namespace Android.Content
     {
         Private = 0,
         Append = 32768,
-    }
-
-    [Flags]
-    public enum ReceiverFlags
-    {
-        Exported = 2,
-        NotExported = 4,
     }
 
     [Flags]

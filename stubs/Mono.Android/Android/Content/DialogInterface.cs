@@ -11,11 +11,6 @@ namespace Android.Content
         void Dismiss();
     }
 
-    public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
-    }
-
     public class DialogClickEventArgs : EventArgs
     {
         public DialogClickEventArgs(int which)

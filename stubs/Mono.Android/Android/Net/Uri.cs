@@ -1,6 +1,5 @@
 // Stands in for Android.Net.Uri (Mono.Android): a parsed URI (scheme, host, path, query) over System.Uri.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace Android.Net
@@ -63,8 +62,6 @@ namespace Android.Net
         public string Query { get; }
         public string Fragment { get; }
         public string SchemeSpecificPart { get; }
-
-        public IList<string> PathSegments => (Path ?? "").Split('/', StringSplitOptions.RemoveEmptyEntries).ToList();
 
         public override string ToString() => text;
     }

@@ -117,9 +117,6 @@ namespace Android.StandIn
             get { lock (permissionRequests) return permissionRequests.ToList(); }
         }
 
-        /// <summary>Permissions the person has granted.</summary>
-        public ICollection<string> GrantedPermissions => grantedPermissions;
-
         /// <summary>Acts as the person on a permission prompt: grants or refuses all its permissions.</summary>
         public void AnswerPermissions(PermissionRequest request, bool grant)
         {

@@ -149,12 +149,6 @@ namespace Android.StandIn
             return result;
         }
 
-        /// <summary>Exceptions that escaped a main-looper message (on a phone the app would have crashed).</summary>
-        public IReadOnlyList<Exception> UncaughtExceptions
-        {
-            get { lock (uncaught) return uncaught.ToList(); }
-        }
-
         internal static void ReportUncaught(Exception ex)
         {
             Console.Error.WriteLine("AndroidRuntime: FATAL EXCEPTION: main " + ex);
@@ -272,7 +266,6 @@ namespace Android.StandIn
         public T GetSystemService<T>(string name) where T : Java.Lang.Object => (T)GetSystemService(name);
 
         public NotificationManager Notifications => GetSystemService<NotificationManager>(Context.NotificationService);
-        public PowerManager Power => GetSystemService<PowerManager>(Context.PowerService);
         public Android.Net.Wifi.WifiManager Wifi => GetSystemService<Android.Net.Wifi.WifiManager>(Context.WifiService);
         public Android.Net.ConnectivityManager Connectivity => GetSystemService<Android.Net.ConnectivityManager>(Context.ConnectivityService);
 

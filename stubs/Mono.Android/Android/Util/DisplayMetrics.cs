@@ -7,7 +7,6 @@ namespace Android.Util
         public int WidthPixels = 1080;
         public int HeightPixels = 1920;
         public float Density = 3f;
-        public int DensityDpi = 480;
     }
 
     public interface IAttributeSet : Android.Runtime.IJavaObject

@@ -64,8 +64,6 @@ namespace Android.Views
 
         public event EventHandler Click;
 
-        public event EventHandler<LongClickEventArgs> LongClick;
-
         public event EventHandler<TouchEventArgs> Touch;
 
         IOnTouchListener touchListener;
@@ -145,16 +143,6 @@ namespace Android.Views
             public bool Handled { get; set; }
 
             public MotionEvent Event { get; }
-        }
-
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled)
-            {
-                Handled = handled;
-            }
-
-            public bool Handled { get; set; }
         }
 
         public interface IOnTouchListener : Android.Runtime.IJavaObject

@@ -63,11 +63,6 @@ namespace Android.Webkit
         /// <summary>The text of that response's body.</summary>
         public string PageContent { get; private set; }
 
-        public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces
-        {
-            get { lock (interfaces) return new Dictionary<string, Java.Lang.Object>(interfaces); }
-        }
-
         public static void SetWebContentsDebuggingEnabled(bool enabled)
         {
         }

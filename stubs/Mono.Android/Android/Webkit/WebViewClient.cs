@@ -125,12 +125,6 @@ namespace Android.Webkit
             }
         }
 
-        public string GetCookie(string url)
-        {
-            lock (cookies)
-                return cookies.TryGetValue(url, out var list) ? string.Join("; ", list) : null;
-        }
-
         public void Flush()
         {
         }

@@ -14,7 +14,5 @@ namespace Java.Util
         public void Clear() => bits.Clear();
 
         public bool Get(int bitIndex) => bits.Contains(bitIndex);
-
-        public int Cardinality() => bits.Count;
     }
 }

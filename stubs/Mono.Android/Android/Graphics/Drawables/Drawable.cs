@@ -21,14 +21,4 @@ namespace Android.Graphics.Drawables
 
         public Color Color { get; set; }
     }
-
-    public class BitmapDrawable : Drawable
-    {
-        public BitmapDrawable(Android.Content.Res.Resources res, Bitmap bitmap)
-        {
-            Bitmap = bitmap;
-        }
-
-        public Bitmap Bitmap { get; }
-    }
 }
