@@ -6,8 +6,6 @@ namespace SkiaSharp.Views.Forms
 {
     public class SKCanvasView : View
     {
-        public SKSize CanvasSize { get; private set; }
-
         public void InvalidateSurface()
         {
             int width = (int)Width, height = (int)Height;
@@ -17,7 +15,6 @@ namespace SkiaSharp.Views.Forms
             var info = new SKImageInfo(width, height);
             using (var surface = SKSurface.Create(info))
             {
-                CanvasSize = new SKSize(width, height);
                 OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info));
             }
         }

@@ -33,10 +33,6 @@ namespace Android.App
 
         public Window Window => window ??= new Window(Context);
 
-        public event EventHandler DismissEvent;
-
-        public event EventHandler CancelEvent;
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
@@ -70,16 +66,11 @@ namespace Android.App
             IsShowing = false;
             OnStop();
             Android.StandIn.AndroidDevice.Current.DialogDismissed(this);
-            DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
         public void Hide() => Dismiss();
 
-        public void Cancel()
-        {
-            CancelEvent?.Invoke(this, EventArgs.Empty);
-            Dismiss();
-        }
+        public void Cancel() => Dismiss();
 
         public void SetCancelable(bool flag) => Cancelable = flag;
 
@@ -132,46 +123,6 @@ namespace Android.App
                 Dismiss();
             };
             buttons[whichButton] = button;
-        }
-
-        public class Builder : Java.Lang.Object
-        {
-            readonly Context context;
-            readonly List<Action<AlertDialog>> steps = new List<Action<AlertDialog>>();
-
-            public Builder(Context context)
-            {
-                this.context = context;
-            }
-
-            Builder Step(Action<AlertDialog> step)
-            {
-                steps.Add(step);
-                return this;
-            }
-
-            public Builder SetTitle(string title) => Step(d => d.SetTitle(title));
-            public Builder SetMessage(string message) => Step(d => d.SetMessage(message));
-            public Builder SetView(View view) => Step(d => d.SetView(view));
-            public Builder SetCancelable(bool cancelable) => Step(d => d.SetCancelable(cancelable));
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Positive, text, handler));
-            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Negative, text, handler));
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Neutral, text, handler));
-
-            public AlertDialog Create()
-            {
-                var dialog = new AlertDialog(context);
-                foreach (var step in steps)
-                    step(dialog);
-                return dialog;
-            }
-
-            public AlertDialog Show()
-            {
-                var dialog = Create();
-                dialog.Show();
-                return dialog;
-            }
         }
     }
 }

@@ -57,8 +57,6 @@ namespace Android.Graphics
             }
 
             public static Config Argb8888 { get; } = new Config();
-
-            public static Config Rgb565 { get; } = new Config();
         }
     }
 
@@ -83,10 +81,7 @@ namespace Android.Graphics
     public enum Format
     {
         Translucent = -3,
-        Transparent = -2,
-        Opaque = -1,
         Rgba8888 = 1,
-        Rgb565 = 4,
     }
 
     public class Paint : Java.Lang.Object

@@ -22,8 +22,6 @@ namespace Android.Media
 
         public bool Looping { get; set; }
 
-        public bool Released { get; private set; }
-
         public static MediaPlayer Create(Context context, int resid) =>
             new MediaPlayer { Source = Android.StandIn.AndroidDevice.Current.ResourceName("raw", resid) };
 
@@ -41,11 +39,7 @@ namespace Android.Media
 
         public void Reset() => IsPlaying = false;
 
-        public void Release()
-        {
-            IsPlaying = false;
-            Released = true;
-        }
+        public void Release() => IsPlaying = false;
 
         public interface IOnBufferingUpdateListener : Android.Runtime.IJavaObject
         {

@@ -168,7 +168,6 @@ namespace Android.Net
             }
 
             public static State Connected { get; } = new State("CONNECTED");
-            public static State Connecting { get; } = new State("CONNECTING");
             public static State Disconnected { get; } = new State("DISCONNECTED");
 
             public string Name() => name;
@@ -186,7 +185,6 @@ namespace Android.Net
             }
 
             public static DetailedState Connected { get; } = new DetailedState("CONNECTED");
-            public static DetailedState Connecting { get; } = new DetailedState("CONNECTING");
             public static DetailedState Disconnected { get; } = new DetailedState("DISCONNECTED");
 
             public string Name() => name;

@@ -17,7 +17,6 @@ namespace Android.Net
             int hash = rest.IndexOf('#');
             if (hash >= 0)
             {
-                Fragment = System.Uri.UnescapeDataString(rest.Substring(hash + 1));
                 rest = rest.Substring(0, hash);
             }
             int question = rest.IndexOf('?');
@@ -45,7 +44,6 @@ namespace Android.Net
             }
             else
             {
-                SchemeSpecificPart = rest;
                 Path = Scheme == null ? System.Uri.UnescapeDataString(rest) : null;
             }
         }
@@ -60,8 +58,6 @@ namespace Android.Net
         public int Port { get; } = -1;
         public string Path { get; }
         public string Query { get; }
-        public string Fragment { get; }
-        public string SchemeSpecificPart { get; }
 
         public override string ToString() => text;
     }

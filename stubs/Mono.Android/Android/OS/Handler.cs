@@ -115,8 +115,6 @@ namespace Android.OS
             }
         }
 
-        public bool IsAlive => thread != null && thread.IsAlive;
-
         public void Start()
         {
             thread = new Thread(() =>

@@ -29,7 +29,6 @@ namespace Android.Views
         /// <summary>The layout XML element this view was inflated from (stand-in only).</summary>
         public string ViewTag { get; internal set; }
 
-        public Java.Lang.Object Tag { get; set; }
 
         public ViewStates Visibility { get; set; }
 
@@ -59,8 +58,6 @@ namespace Android.Views
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
-
-        public View RootView => Parent is View parent ? parent.RootView : this;
 
         public event EventHandler Click;
 

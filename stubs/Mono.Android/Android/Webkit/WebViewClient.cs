@@ -33,10 +33,6 @@ namespace Android.Webkit
         string Method { get; }
 
         IDictionary<string, string> RequestHeaders { get; }
-
-        bool IsForMainFrame { get; }
-
-        bool HasGesture { get; }
     }
 
     sealed class WebResourceRequest : Java.Lang.Object, IWebResourceRequest
@@ -51,10 +47,6 @@ namespace Android.Webkit
         public string Method => "GET";
 
         public IDictionary<string, string> RequestHeaders { get; } = new Dictionary<string, string>();
-
-        public bool IsForMainFrame => true;
-
-        public bool HasGesture => false;
     }
 
     public class WebResourceResponse : Java.Lang.Object

@@ -22,11 +22,7 @@ namespace Android.Widget
         public virtual string Text
         {
             get => text;
-            set
-            {
-                text = value ?? "";
-                TextChanged?.Invoke(this, EventArgs.Empty);
-            }
+            set => text = value ?? "";
         }
 
         public string Hint { get; set; }
@@ -34,8 +30,6 @@ namespace Android.Widget
         public float TextSize { get; set; } = 14;
 
         public GravityFlags Gravity { get; set; }
-
-        public event EventHandler TextChanged;
 
         public Drawable[] CompoundDrawables { get; private set; } = new Drawable[4];
 
@@ -76,16 +70,8 @@ namespace Android.Widget
         public bool Checked
         {
             get => isChecked;
-            set
-            {
-                if (isChecked == value)
-                    return;
-                isChecked = value;
-                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
-            }
+            set => isChecked = value;
         }
-
-        public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public void Toggle() => Checked = !Checked;
 
@@ -94,16 +80,6 @@ namespace Android.Widget
             Toggle();
             base.PerformClick();
             return true;
-        }
-
-        public class CheckedChangeEventArgs : EventArgs
-        {
-            public CheckedChangeEventArgs(bool isChecked)
-            {
-                IsChecked = isChecked;
-            }
-
-            public bool IsChecked { get; }
         }
     }
 

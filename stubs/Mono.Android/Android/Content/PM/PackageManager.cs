@@ -25,7 +25,7 @@ namespace Android.Content.PM
         {
             if (packageName != device.PackageName)
                 throw new NameNotFoundException(packageName);
-            return new ApplicationInfo { PackageName = packageName, DataDir = device.DataFolder, TargetSdkVersion = (int)device.SdkInt };
+            return new ApplicationInfo { PackageName = packageName };
         }
 
         public Drawable GetApplicationIcon(ApplicationInfo info) => new Drawable { Name = "application_icon" };
@@ -51,8 +51,6 @@ namespace Android.Content.PM
     public class ApplicationInfo : Java.Lang.Object
     {
         public string PackageName;
-        public string DataDir;
-        public int TargetSdkVersion;
     }
 
     [Flags]

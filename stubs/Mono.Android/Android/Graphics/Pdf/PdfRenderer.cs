@@ -41,12 +41,9 @@ namespace Android.Graphics.Pdf
         {
             internal Page(int index, int width, int height)
             {
-                Index = index;
                 Width = width;
                 Height = height;
             }
-
-            public int Index { get; }
 
             public int Width { get; }
 
