@@ -6,7 +6,6 @@ using Android.StandIn;
 using Android.Webkit;
 using Android.Widget;
 using ClassroomBox;
-using Newtonsoft.Json;
 using Tallara.MiniApp.Droid;
 using Tallara.MiniApp.Runtime;
 using Tallara.Mobile.Core.Dependency;
@@ -15,6 +14,7 @@ using Tallara.Mobile.WisdomClassroom;
 using Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom;
 using Tallara.Mobile.WisdomClassroom.Pages.Home;
 using Xunit;
+using static WisdomClassroom.Tests.MiniAppTests;
 using Res = Tallara.Mobile.WisdomClassroom.Droid.Student.Resource;
 
 namespace WisdomClassroom.Tests
@@ -27,28 +27,9 @@ namespace WisdomClassroom.Tests
     {
         private static (AndroidDevice device, WebView webView) OpenClassroomMiniapp(string dataFolder = null)
         {
-            dataFolder ??= Path.Combine(Path.GetTempPath(), "wisdomclassroom-link-" + Guid.NewGuid().ToString("N"));
-            Xamarin.Essentials.Platform.Init(dataFolder);
-            Xamarin.Essentials.SecureStorage.SetAsync(AppConsts.StorageKey_PlatformDeviceToken, "LocalDemo_DeviceToken_1").Wait();
-            var device = AndroidLauncher.Program.Start(dataFolder);
-            Assert.True(device.RunUntil(() => AndroidLauncher.Program.CurrentPage() is HomePage, 30000), "The shell is not on screen.");
-            device.RunUntilIdle();
-            Assert.True(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://student-class-begin")));
-            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity, 30000));
-            var webView = (WebView)device.Invoke(() => device.TopActivity.FindViewById<RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer)).GetChildAt(0);
-            Assert.True(device.RunUntil(() => webView.PageContent != null, 30000));
-            return (device, webView);
-        }
-
-        /// <summary>The page calls the bridge (as lmbridge.js does) and waits for the reply evaluated in the web view.</summary>
-        private static dynamic Invoke(AndroidDevice device, WebView webView, string eventName, object data, string callbackId)
-        {
-            webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction",
-                JsonConvert.SerializeObject(new { eventName, data = JsonConvert.SerializeObject(data), callbackId }));
-            string script = null;
-            Assert.True(device.RunUntil(() => (script = webView.EvaluatedScripts.FirstOrDefault(m => m.Contains($"receiveInvokeResult({{\"callbackId\":\"{callbackId}\""))) != null, 30000));
-            var json = script.Substring(script.IndexOf("receiveInvokeResult(") + "receiveInvokeResult(".Length);
-            return JsonConvert.DeserializeObject(json.Substring(0, json.IndexOf("); }")));
+            var app = AppTestHost.Start(dataFolder, new System.Collections.Generic.Dictionary<string, string> { { AppConsts.StorageKey_PlatformDeviceToken, "LocalDemo_DeviceToken_1" } });
+            app.WaitFor<HomePage>();
+            return (app.Device, AppTestHost.OpenMiniapp(app.Device, "student-class-begin"));
         }
 
         private static object LinkOption(ClassroomBoxServer box, int mode = 0, string serverIp = null) => new
@@ -89,7 +70,7 @@ namespace WisdomClassroom.Tests
         [Fact]
         public async Task ManualLink_BoxUnreachable_AsksForClassroomWifi_RetryConnects()
         {
-            var port = FreePort();
+            var port = AndroidServicesTests.ClosedPort();
             var (device, webView) = OpenClassroomMiniapp();
 
             Invoke(device, webView, "ClassroomLinkJoin", LinkOption(null, 0, "127.0.0.1:" + port), "j1");
@@ -179,19 +160,27 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public async Task InstantMessages_GuardReconnectsAfterBrokerDrops_StopLetsGo()
+        public async Task InstantMessages_GoThroughTheAndroidServiceBothWays_GuardReconnectsAfterBrokerDrops_StopLetsGo()
         {
             await using var box = await ClassroomBoxServer.StartAsync();
-            var device = AndroidLauncher.Program.Start(Path.Combine(Path.GetTempPath(), "wisdomclassroom-im-" + Guid.NewGuid().ToString("N")));
-            Assert.True(device.RunUntil(() => AndroidLauncher.Program.CurrentPage() != null, 30000));
+            var device = AppTestHost.Start().Device;
             var messages = DependencyResolver.Resolve<IInstantMessageService>();
             var received = new System.Collections.Concurrent.ConcurrentQueue<InstantMessageContent>();
             messages.OnMessage = received.Enqueue;
             var start = device.Invoke(() => messages.Start(new InstantMessageStartOptions { ServerIp = "127.0.0.1", Port = box.BrokerPort, UserClientId = "student-1" }));
             Assert.True(device.RunUntil(() => start.IsCompleted, 20000));
+            device.RunUntilIdle();
+            Assert.Equal(box.BrokerPort, start.Result.Port);
+
             await messages.Subscribe(new[] { "/CLASS1" });
             Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1")));
+            await box.PublishAsync("/CLASS1", "hello");
+            Assert.True(device.RunUntil(() => received.Any(m => m.Type == "message" && m.Topic == "/CLASS1" && m.Content == "hello")));
+            await messages.SendMessages(new InstantMessageContent { Topic = "/BOX", Content = "hi" });
+            Assert.True(device.RunUntil(() => box.Received.Contains(new System.Collections.Generic.KeyValuePair<string, string>("/BOX", "hi"))));
 
+            // Dropped only now, with the service's subscribe call done (the broker lists the topic before the call
+            // returns; a drop in between leaves the topic marked subscribed, never subscribed again).
             await box.StopBrokerAsync();
             await box.StartBrokerAsync();
             Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1"), 15000));
@@ -209,7 +198,8 @@ namespace WisdomClassroom.Tests
             ClassroomMiniapps = new System.Collections.Generic.Dictionary<string, string> { ["grab"] = "student-class-grab-answer" }
         };
 
-        private static bool Running(string miniapp) => DependencyResolver.Resolve<IMiniappManager>().GetAll(miniapp).Any();
+        /// <summary>Whether that mini-app runs with its manifest read (a context is listed before its bootstrap reads it, Info still null).</summary>
+        private static bool Running(string miniapp) => DependencyResolver.Resolve<IMiniappManager>().GetAll().Any(m => m.Info?.Name == miniapp);
 
         [Fact]
         public async Task Lesson_JoinOpensTheInteractionTheBoxNames_LeaveClosesItAndEndsTheLink()
@@ -247,15 +237,6 @@ namespace WisdomClassroom.Tests
             Assert.False(MiniappGot(webView, "\"message\":\"Over\""));
         }
 
-        private static int FreePort()
-        {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>The rows of the link status view ticked as done.</summary>
         private static string DoneSteps(Android.Views.View view) => view is Android.Views.ViewGroup group
             ? string.Concat(Enumerable.Range(0, group.ChildCount).Select(i => DoneSteps(group.GetChildAt(i))))
@@ -264,7 +245,7 @@ namespace WisdomClassroom.Tests
         [Fact]
         public async Task AutoLink_BoxUnreachableOnWrongWifi_JoinsClassroomWifi_StatusViewFollowsSteps()
         {
-            var port = FreePort();
+            var port = AndroidServicesTests.ClosedPort();
             var (device, webView) = OpenClassroomMiniapp();
             device.ConnectWifi("Home");
 

@@ -1,11 +1,7 @@
 using System;
-using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
 using Android.StandIn;
-using ClassroomBox;
 using Tallara.MiniApp.Droid;
 using Tallara.MiniApp.Runtime;
 using Tallara.Mobile.Core.Dependency;
@@ -89,30 +85,6 @@ namespace WisdomClassroom.Tests
             Assert.False(screenLock.IsActivated);
             Assert.True((bool)MiniAppTests.Invoke(device, webView, "ScreenLock", "{\"action\":\"activate\"}", "7").success);
             Assert.True(screenLock.IsActivated);
-        }
-
-        [Fact]
-        public async Task InstantMessages_GoThroughTheAndroidServiceBothWays()
-        {
-            await using var box = await ClassroomBoxServer.StartAsync();
-            var device = StartApp();
-            var messages = DependencyResolver.Resolve<IInstantMessageService>();
-            var received = new BlockingCollection<InstantMessageContent>();
-            messages.OnMessage = received.Add;
-
-            var start = device.Invoke(() => messages.Start(new InstantMessageStartOptions { ServerIp = "127.0.0.1", Port = box.BrokerPort, UserClientId = "student-1" }));
-            Assert.True(device.RunUntil(() => start.IsCompleted, 20000));
-            device.RunUntilIdle();
-            Assert.Equal(box.BrokerPort, start.Result.Port);
-
-            await messages.Subscribe(new[] { "/CLASS1" });
-            Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1")));
-            await box.PublishAsync("/CLASS1", "hello");
-            Assert.True(SpinWait.SpinUntil(() => received.Any(m => m.Type == "message" && m.Topic == "/CLASS1" && m.Content == "hello"), 10000));
-
-            await messages.SendMessages(new InstantMessageContent { Topic = "/BOX", Content = "hi" });
-            Assert.True(device.RunUntil(() => box.Received.Contains(new System.Collections.Generic.KeyValuePair<string, string>("/BOX", "hi"))));
-            await messages.Stop();
         }
     }
 }

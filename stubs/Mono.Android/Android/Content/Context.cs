@@ -13,7 +13,6 @@ namespace Android.Content
     {
         public const string ActivityService = "activity";
         public const string ConnectivityService = "connectivity";
-        public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public const string MediaProjectionService = "media_projection";
         public const string NotificationService = "notification";
@@ -56,8 +55,6 @@ namespace Android.Content
 
         public virtual Java.IO.File GetExternalFilesDir(string type) =>
             Device.Folder(Path.Combine("external", "Android", "data", PackageName, "files", type ?? ""));
-
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => Device.GetSharedPreferences(name);
 
         public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {
@@ -106,12 +103,6 @@ namespace Android.Content
         }
 
         public Context BaseContext { get; private set; }
-    }
-
-    public enum FileCreationMode
-    {
-        Private = 0,
-        Append = 32768,
     }
 
     [Flags]

@@ -252,7 +252,6 @@ namespace Android.StandIn
                         Context.MediaProjectionService => new Android.Media.Projection.MediaProjectionManager(),
                         Context.WindowService => new Android.Views.WindowManagerImpl(this),
                         Context.SensorService => new Android.Hardware.SensorManager(),
-                        Context.InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
                         Context.LayoutInflaterService => new Android.Views.LayoutInflater(Application),
                         _ => null,
                     };
@@ -271,20 +270,6 @@ namespace Android.StandIn
 
         /// <summary>Views the app put over other apps (WindowManager.AddView).</summary>
         public IReadOnlyList<Android.Views.View> OverlayViews => ((Android.Views.WindowManagerImpl)GetSystemService(Context.WindowService)).Views;
-
-        // ---- shared preferences ----
-
-        readonly Dictionary<string, SharedPreferences> preferences = new Dictionary<string, SharedPreferences>();
-
-        internal ISharedPreferences GetSharedPreferences(string name)
-        {
-            lock (preferences)
-            {
-                if (!preferences.TryGetValue(name, out var prefs))
-                    preferences[name] = prefs = new SharedPreferences(Path.Combine(Folder("shared_prefs").Path, name + ".txt"));
-                return prefs;
-            }
-        }
 
         // ---- components ----
 
