@@ -52,7 +52,9 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
             // The services below need this activity; the screen stays on while the app is in front.
             CurrentScreenLockService = new ScreenLockService(this);
             Mvx.IoCProvider.RegisterSingleton<IScreenLockService>(CurrentScreenLockService);
-            Mvx.IoCProvider.RegisterSingleton<IFileViewerService>(new FileViewerService());
+            var fileViewerService = new FileViewerService();
+            Mvx.IoCProvider.RegisterSingleton<IFileViewerService>(fileViewerService);
+            Mvx.IoCProvider.RegisterSingleton<ILocalFileOpener>(fileViewerService);
             RegisterRequestActivityResultServices();
             TallaraConsole.Init(new Services.DebugViewer.DebugViewerService(this));
             // Results of requests started over a mini-app activity come back here too.

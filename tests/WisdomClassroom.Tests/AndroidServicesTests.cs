@@ -198,35 +198,35 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public async Task FileViewer_EachKindInItsViewer_WebPages_OtherFilesInAnotherApp()
+        public async Task FileViewer_FromAMiniapp_EachKindInItsViewer_WebPages_OtherFilesInAnotherApp()
         {
             await using var server = await SchoolPlatform.SchoolPlatformServer.StartAsync(SchoolPlatform.SchoolPlatformData.CreateDefault(), 0);
             Start();
-            var viewer = Resolve<IFileViewerService>();
+            OpenMiniapp();
             foreach (var (name, kind) in new[] { ("lesson.pdf", typeof(FilePdfViewerActivity)), ("board.png", typeof(FileImageViewerActivity)),
                 ("wave.gif", typeof(FileImageGifViewerActivity)), ("notes.txt", typeof(FileTextViewerActivity)),
                 ("clip.mp4", typeof(FileVideoViewerActivity)), ("song.mp3", typeof(FileAudioViewerActivity)) })
             {
                 var file = Path.Combine(Device.DataFolder, name);
                 File.WriteAllText(file, "%PDF-1.4 /Type /Page /MediaBox [0 0 60 80]");
-                Device.Invoke(() => viewer.Open(file));
+                Reply(Call("LocalFileOpener", file));
                 Assert.True(Device.RunUntil(() => kind.IsInstanceOfType(Device.TopActivity)), name);
                 Device.PressBack();
-                Assert.True(Device.RunUntil(() => Device.TopActivity is MainActivity), name);
+                Assert.True(Device.RunUntil(() => Device.TopActivity is MiniappActivity), name);
             }
             Assert.Contains(Device.JavaCalls, c => c.Method == "setUp" && c.Args[0].Equals(Path.Combine(Device.DataFolder, "clip.mp4")));
 
             var page = server.BaseAddress + "/Static/covers/math_CARD_COVER.png";
-            Device.Invoke(() => viewer.Open(page));
+            Reply(Call("LocalFileOpener", page));
             Assert.True(Device.RunUntil(() => Device.TopActivity is FileWebViewerActivity));
             Assert.True(Device.RunUntil(() => Device.TopActivity.FindViewById<LinearLayout>(R.Id.viewContainer).GetChildAt(0) is WebView web && web.LoadedUrls.Contains(page)));
 
             // No viewer for this kind: another app is asked to show it.
-            var other = Path.Combine(Device.DataFolder, "table.xyz");
+            var other = Path.Combine(Device.DataFolder, "table.docx");
             File.WriteAllText(other, "x");
-            Device.Invoke(() => viewer.Open(other));
+            Reply(Call("LocalFileOpener", other));
             Assert.Contains("正在启动第三方应用进行打开", Device.Toasts);
-            Assert.EndsWith("/table.xyz", Requested(r => r.Intent.Action == Intent.ActionView).Intent.Data.ToString());
+            Assert.EndsWith("/table.docx", Requested(r => r.Intent.Action == Intent.ActionView).Intent.Data.ToString());
         }
 
         [Fact]
@@ -244,10 +244,14 @@ namespace WisdomClassroom.Tests
             slow.Rest.Release();
             Assert.Contains("\"success\":true", Reply(opened));
             Assert.Null(DownloadDialog());
-            var stored = Resolve<IDocumentStorageService>().Get(url);
-            Assert.Equal(content, File.ReadAllBytes(stored.FilePath));
-            Reply(Call("LocalFileOpener", stored.FilePath));
-            Assert.EndsWith(Path.GetFileName(stored.FilePath), Requested(r => r.Intent.Action == Intent.ActionView).Intent.Data.ToString());
+            Assert.True(Device.RunUntil(() => Device.TopActivity is FileTextViewerActivity));
+            Assert.Equal(content, File.ReadAllBytes(Resolve<IDocumentStorageService>().Get(url).FilePath));
+            Device.PressBack();
+
+            // The page keeps a copy of the file it holds (a miniappfile:// path) under its own key.
+            var held = System.Text.RegularExpressions.Regex.Match(Reply(Call("DocumentStorage", new { Action = "Get", Key = url })), "miniappfile://[^\"]+").Value;
+            Assert.Contains("\"success\":true", Reply(Call("DocumentStorage", new { Action = "Save", Key = "lesson-copy", FilePath = held })));
+            Assert.Equal(content, File.ReadAllBytes(Resolve<IDocumentStorageService>().Get("lesson-copy").FilePath));
 
             var failing = Call("RemoteFileOpen", new { Url = "http://127.0.0.1:" + ClosedPort() + "/lesson.txt", FileDisplayName = "Lesson 2" });
             Assert.Contains("\"success\":false", Reply(failing));

@@ -150,7 +150,7 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public void Bridge_KnownEventReachesHandlerAndReplies_UnknownFails()
+        public void Bridge_KnownEventReachesHandlerAndReplies_UnknownUnanswered()
         {
             var (device, webView, _) = OpenDemo();
 
@@ -158,22 +158,26 @@ namespace WisdomClassroom.Tests
             Assert.True((bool)reply.success);
             Assert.True(((MiniappActivity)device.TopActivity).MiniappContext.IsLocked);
 
-            reply = Invoke(device, webView, "NoSuchEvent", new { }, "c2");
-            Assert.False((bool)reply.success);
+            // An unknown event gets no answer; the next call is answered with the calling mini-app's own info.
+            webView.CallJavascriptInterface("miniappJsBridge", "postInvokeAction", JsonConvert.SerializeObject(new { eventName = "NoSuchEvent", data = "{}", callbackId = "c2" }));
+            reply = Invoke(device, webView, "GetMiniappInfo", null, "c3");
+            Assert.Equal("demo", (string)reply.dataContent.name);
+            Assert.Equal(((MiniappActivity)device.TopActivity).MiniappContext.Id, (Guid)reply.dataContent.id);
+            Assert.DoesNotContain(webView.EvaluatedScripts, s => s.Contains("\"callbackId\":\"c2\""));
         }
 
         [Fact]
-        public void HttpRequestHandler_RelaysStatusHeadersAndBody()
+        public void HttpRequestHandler_SendsPageHeaders_RelaysStatusHeadersAndBody()
         {
             var (device, webView, _) = OpenDemo();
             // No classroom link is up, so mini-app requests carry the platform token of the signed-in user.
             DependencyResolver.Resolve<IAuthenticationService>().SetAccessToken("platform-token");
             using var server = new LocalServer(request =>
-                request.Headers["Cookie"] == "TOKEN=platform-token" && request.Url.Query == "?q=1"
+                request.Headers["Cookie"] == "TOKEN=platform-token" && request.Headers["X-Page"] == "quiz-3" && request.Url.Query == "?q=1"
                     ? (201, "text/plain", Encoding.UTF8.GetBytes("created"))
                     : (400, "text/plain", Encoding.UTF8.GetBytes("bad")));
 
-            var reply = Invoke(device, webView, "HttpRequest", new { url = server.Url + "items", method = "get", queryParameters = new { q = 1 } }, "h1");
+            var reply = Invoke(device, webView, "HttpRequest", new { url = server.Url + "items", method = "get", queryParameters = new { q = 1 }, header = new Dictionary<string, string> { ["X-Page"] = "quiz-3" } }, "h1");
 
             Assert.True((bool)reply.success);
             Assert.Equal(201, (int)reply.dataContent.statusCode);

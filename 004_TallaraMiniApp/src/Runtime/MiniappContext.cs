@@ -437,11 +437,6 @@ namespace Tallara.MiniApp.Runtime
             var handler = BridgeHandlerController.Get(eventName);
             if ( handler == null)
             {
-                // The page is told its call has no handler rather than waiting forever.
-                if (!string.IsNullOrEmpty(callBackId))
-                {
-                    BridgeBus?.SendMessage(callBackId, null, false, "未知的事件：" + eventName);
-                }
                 return;
             }
             try

@@ -1,3 +1,4 @@
+using Tallara.Mobile.Core.Dependency;
 using System;
 
 namespace Tallara.Mobile.Services
@@ -15,7 +16,7 @@ namespace Tallara.Mobile.Services
     }
 
     /// <summary>
-    /// Downloads a remote file while the platform shows its progress dialog.
+    /// Downloads a remote file while the platform shows its progress dialog, then opens it.
     /// </summary>
     public abstract class RemoteFileService : IRemoteFileService
     {
@@ -51,6 +52,10 @@ namespace Tallara.Mobile.Services
             HideDownloadDialog();
             CurrentToken?.Dispose();
             CurrentToken = null;
+            if (entity != null)
+            {
+                DependencyResolver.Resolve<ILocalFileOpener>().Open(entity.FilePath);
+            }
             request.FinishCallback?.Invoke(entity);
         }
     }

@@ -31,7 +31,7 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
                 {
                     case "SAVE":
                         {
-                            var outputStr = documentStorageService.Save(input.Key, input.FilePath);
+                            var outputStr = documentStorageService.Save(input.Key, miniappTempFileManager.Get(input.FilePath));
                             // The stored path is registered with the temp manager, and the mapped
                             // value is what gets returned.
                             Success(context, callbackId, miniappTempFileManager.Add(outputStr));

@@ -25,16 +25,16 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
                 switch (input.Method.ToUpper())
                 {
                     case "GET":
-                        responseTask = h.GetAsync(input.Url, input.QueryParameters);
+                        responseTask = h.GetAsync(input.Url, input.QueryParameters, input.Header);
                         break;
                     case "POST":
-                        responseTask = h.PostAsync(input.Url, input.Data, input.QueryParameters);
+                        responseTask = h.PostAsync(input.Url, input.Data, input.QueryParameters, input.Header);
                         break;
                     case "PUT":
-                        responseTask = h.PutAsync(input.Url, input.Data, input.QueryParameters);
+                        responseTask = h.PutAsync(input.Url, input.Data, input.QueryParameters, input.Header);
                         break;
                     case "DELETE":
-                        responseTask = h.DeleteAsync(input.Url, input.QueryParameters);
+                        responseTask = h.DeleteAsync(input.Url, input.QueryParameters, input.Header);
                         break;
                     default:
                         throw new Exception($"不支持的 Method {input.Method}");
@@ -98,9 +98,6 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
 
         }
     }
-    /// <summary>
-    /// Header is accepted in the input, but the handler never reads it.
-    /// </summary>
     public class HttpRequestInput
     {
         public string Url { get; set; }

@@ -21,9 +21,9 @@ namespace Tallara.Mobile.Core.ApiClient
             return GetClient(GetAccessToken()).Request(url);
         }
 
-        public Task<IFlurlResponse> GetAsync(string url, object query = null)
+        public Task<IFlurlResponse> GetAsync(string url, object query = null, object headers = null)
         {
-            return CreateRequest(url).SetQueryParams(query).GetAsync();
+            return CreateRequest(url).WithHeaders(headers).SetQueryParams(query).GetAsync();
         }
 
         public Task<T> GetAsync<T>(string url, object query = null)
@@ -31,14 +31,14 @@ namespace Tallara.Mobile.Core.ApiClient
             return CreateRequest(url).SetQueryParams(query).GetJsonAsync<T>();
         }
 
-        public Task<IFlurlResponse> PostAsync(string url, object data = null, object query = null)
+        public Task<IFlurlResponse> PostAsync(string url, object data = null, object query = null, object headers = null)
         {
-            return CreateRequest(url).SetQueryParams(query).PostJsonAsync(data);
+            return CreateRequest(url).WithHeaders(headers).SetQueryParams(query).PostJsonAsync(data);
         }
 
-        public Task<IFlurlResponse> PutAsync(string url, object data = null, object query = null)
+        public Task<IFlurlResponse> PutAsync(string url, object data = null, object query = null, object headers = null)
         {
-            return CreateRequest(url).SetQueryParams(query).PutJsonAsync(data);
+            return CreateRequest(url).WithHeaders(headers).SetQueryParams(query).PutJsonAsync(data);
         }
 
         public Task<T> PutAsync<T>(string url, object data = null, object query = null)
@@ -46,9 +46,9 @@ namespace Tallara.Mobile.Core.ApiClient
             return CreateRequest(url).SetQueryParams(query).PutJsonAsync(data).ReceiveJson<T>();
         }
 
-        public Task<IFlurlResponse> DeleteAsync(string url, object query = null)
+        public Task<IFlurlResponse> DeleteAsync(string url, object query = null, object headers = null)
         {
-            return CreateRequest(url).SetQueryParams(query).DeleteAsync();
+            return CreateRequest(url).WithHeaders(headers).SetQueryParams(query).DeleteAsync();
         }
     }
 }
