@@ -78,7 +78,13 @@ namespace WisdomClassroom.Tests
         public static Android.Webkit.WebView OpenMiniapp(AndroidDevice device, string name)
         {
             Assert.True(device.Invoke(() => DependencyResolver.Resolve<IUriResolveService>().Resolve("miniapp://" + name)));
-            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity, 30000));
+            return MiniappPage(device, name);
+        }
+
+        /// <summary>The web view (in MiniappActivity) of that mini-app, once it is on top and its page is loaded.</summary>
+        public static Android.Webkit.WebView MiniappPage(AndroidDevice device, string name)
+        {
+            Assert.True(device.RunUntil(() => device.TopActivity is MiniappActivity top && top.MiniappContext.Name == name, 30000));
             var webView = (Android.Webkit.WebView)device.Invoke(() => device.TopActivity.FindViewById<Android.Widget.RelativeLayout>(Tallara.MiniApp.Droid.Resource.Id.miniappContainer).GetChildAt(0));
             Assert.True(device.RunUntil(() => webView.PageContent != null, 30000));
             device.RunUntilIdle();

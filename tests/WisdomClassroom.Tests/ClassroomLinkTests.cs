@@ -12,7 +12,10 @@ using Tallara.Mobile.Core.Dependency;
 using Tallara.Mobile.Services;
 using Tallara.Mobile.WisdomClassroom;
 using Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom;
+using SchoolPlatform;
+using Tallara.Mobile.WisdomClassroom.Pages.Account;
 using Tallara.Mobile.WisdomClassroom.Pages.Home;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 using static WisdomClassroom.Tests.MiniAppTests;
 using Res = Tallara.Mobile.WisdomClassroom.Droid.Student.Resource;
@@ -32,10 +35,10 @@ namespace WisdomClassroom.Tests
             return (app.Device, AppTestHost.OpenMiniapp(app.Device, "student-class-begin"));
         }
 
-        private static object LinkOption(ClassroomBoxServer box, int mode = 0, string serverIp = null) => new
+        private static object LinkOption(ClassroomBoxServer box, int mode = 0, string serverIp = null, string topic = "/CLASS1") => new
         {
             ServerIp = serverIp ?? box.ServerIp, ServerId = box?.DeviceId ?? "classroom-box-1", ClientId = "student-1", ClassroomId = "room-1",
-            Ssid = "Classroom-1", Passphrase = "12345678", Security = "WPA2", Mode = mode, SubscribeList = new[] { "/CLASS1" }
+            Ssid = "Classroom-1", Passphrase = "12345678", Security = "WPA2", Mode = mode, SubscribeList = new[] { topic }
         };
 
         private static IClassroomLinkService Link => DependencyResolver.Resolve<IClassroomLinkService>();
@@ -65,6 +68,14 @@ namespace WisdomClassroom.Tests
             Assert.False((bool)status.dataContent.isStarted);
             Assert.True(device.RunUntil(() => !box.SubscribedTopics.Any() && LinkNotification(device) == null));
             Assert.True(device.RunUntil(() => MiniappGot(webView, "stop-link")));
+
+            // The next class, in another room: its box gets that room's topic only.
+            await using var nextBox = await ClassroomBoxServer.StartAsync();
+            Invoke(device, webView, "ClassroomLinkJoin", LinkOption(nextBox, topic: "/ROOM302"), "j2");
+            Assert.True(device.RunUntil(() => Link.GetStatus().IsConnected && nextBox.SubscribedTopics.Contains("/ROOM302"), 30000));
+            device.RunFor(500);
+            Assert.Equal(new[] { "/ROOM302" }, nextBox.SubscribedTopics);
+            Invoke(device, webView, "ClassroomLinkLeave", null, "l2");
         }
 
         [Fact]
@@ -112,6 +123,8 @@ namespace WisdomClassroom.Tests
             Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS2")));
             await box.PublishAsync("/CLASS2", "hello");
             Assert.True(device.RunUntil(() => MiniappGot(webView, "\"message\":\"hello\"")));
+            await box.PublishAsync("/CLASS2", "{\"type\":\"sign-in\",\"seat\":12}");
+            Assert.True(device.RunUntil(() => MiniappGot(webView, "sign-in")));
 
             await box.PublishAsync("/CLASS1", "ServiceBroadcast:quit");
             Assert.True(device.RunUntil(() => device.SentBroadcasts.Any(i => i.Action == ClassRoomServiceMessageBroadcast.BroadcastFilter && i.GetStringExtra("content") == "quit")));
@@ -139,18 +152,36 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public async Task NextStart_MiniappRestoresTheLastLink_AccessTokenKept()
+        public async Task NextStart_OffersToGoBackIntoTheLesson_MiniappRestoresTheLastLink_AccessTokenKept()
         {
+            await using var platform = await SchoolPlatformServer.StartAsync(SchoolPlatformData.CreateDefault(), 0);
             await using var box = await ClassroomBoxServer.StartAsync();
             var dataFolder = Path.Combine(Path.GetTempPath(), "wisdomclassroom-link-" + Guid.NewGuid().ToString("N"));
-            var (device, webView) = OpenClassroomMiniapp(dataFolder);
+            // A student signed in on the platform: the shell looks for a lesson to go back into only with an access
+            // token, which the offline demo account never gets.
+            var app = AppTestHost.Start(dataFolder, new System.Collections.Generic.Dictionary<string, string> { { "RemoteUrlHost", platform.BaseAddress } });
+            var login = app.ViewModel<LoginViewModel>();
+            app.Device.Invoke(() =>
+            {
+                login.LoginModel.UserName = "student";
+                login.LoginModel.Password = "123456";
+                login.LoginCommand.Execute(null);
+            });
+            app.WaitFor<HomePage>();
+            var device = app.Device;
+            var webView = AppTestHost.OpenMiniapp(device, "student-class-begin");
             Connect(device, webView, box);
             Assert.True((bool)Invoke(device, webView, "AccessToken", new { Action = "Set", Token = "lesson-token" }, "t1").success);
-            // The app's process ends with the link up (the link lets go of the box).
+            Invoke(device, webView, "ClassroomLinkJoinLesson", Lesson(box), "jl");
+            // The app's process ends during the lesson (the link lets go of the box).
             device.Invoke(() => ((IDisposable)Link).Dispose());
             Assert.True(device.RunUntil(() => !box.SubscribedTopics.Any()));
 
-            (device, webView) = OpenClassroomMiniapp(dataFolder);
+            device = AppTestHost.Start(dataFolder).Device;
+            PageDialog prompt = null;
+            Assert.True(device.RunUntil(() => (prompt = PageDialogs.Pending.FirstOrDefault(d => d.Message == "正在参与课堂教学")) != null, 30000));
+            device.Invoke(() => prompt.Answer(true));
+            webView = AppTestHost.MiniappPage(device, "student-class-begin");
             Assert.Equal(box.ServerIp, (string)Invoke(device, webView, "ClassroomLinkTryRestore", null, "r1").dataContent.serverIp);
             Assert.True(device.RunUntil(() => Link.GetStatus().IsConnected && box.SubscribedTopics.Contains("/CLASS1"), 30000));
             Assert.Equal("lesson-token", (string)Invoke(device, webView, "AccessToken", new { Action = "Get" }, "t2").dataContent);

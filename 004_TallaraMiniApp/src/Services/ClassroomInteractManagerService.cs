@@ -84,6 +84,7 @@ namespace Tallara.MiniApp.Services
             HttpClient = DependencyResolver.Resolve<MiniappHttpClient>();
             UriResolveService = DependencyResolver.Resolve<IUriResolveService>();
             UserDataStorageService = DependencyResolver.Resolve<IUserDataStorageService>();
+            UserDataStorageService.Set(StorageKey_LastJoinClassroomLessonId, option.LessonId);
             CurrentOption = option;
             OnError = errorCallback;
 

@@ -20,7 +20,7 @@ namespace System
 
         public static void WriteLine(string format, params object[] args)
         {
-            Debug.Post(args == null || args.Length == 0 ? "{0}" : format, args == null || args.Length == 0 ? new object[] { format } : args);
+            Debug.Post(format, args);
         }
     }
 }

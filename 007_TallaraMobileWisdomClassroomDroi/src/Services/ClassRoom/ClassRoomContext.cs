@@ -135,6 +135,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
                 {
                     await WifiConnectService.DisconnectWifi(CurrentClassroomLinkOption.Ssid);
                     await InstantMessageService.DisconnectAsync();
+                    InstantMessageService.Reset();
                 }
                 catch (Exception)
                 {

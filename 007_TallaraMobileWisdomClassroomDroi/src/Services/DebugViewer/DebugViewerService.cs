@@ -187,8 +187,9 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.DebugViewer
 
         public void Post(string format, params object[] args)
         {
-            // Formatted on the caller's thread; the text is appended on the UI thread.
-            var text = string.Format(format, args);
+            // Formatted on the caller's thread, and only when arguments are given, so a text with
+            // braces is posted as it is; the text is appended on the UI thread.
+            var text = args == null || args.Length == 0 ? format : string.Format(format, args);
             this.CurrentContext.RunOnUiThread(() =>
             {
                 if (txtOutputView != null)
