@@ -48,6 +48,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            SystemInfoService.CpuAbi = string.Join(",", Build.SupportedAbis);
 
             // The services below need this activity; the screen stays on while the app is in front.
             CurrentScreenLockService = new ScreenLockService(this);

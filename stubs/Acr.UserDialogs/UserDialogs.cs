@@ -1,8 +1,10 @@
-// Stands in for Acr.UserDialogs' UserDialogs/IUserDialogs: each dialog is a Xamarin.Forms page dialog and stays open until a person answers it.
+// Stands in for Acr.UserDialogs' UserDialogs/IUserDialogs: each dialog is a Xamarin.Forms page dialog and stays open until a person answers it;
+// the answer's callback runs on the main thread, as Android runs a dialog's buttons.
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Acr.UserDialogs.Infrastructure;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace Acr.UserDialogs
@@ -39,7 +41,7 @@ namespace Acr.UserDialogs
 
         private static IDisposable Then<T>(Task<T> answer, Action<T> onAnswer)
         {
-            answer.ContinueWith(t => onAnswer?.Invoke(t.Result), TaskContinuationOptions.OnlyOnRanToCompletion);
+            answer.ContinueWith(t => MainThread.BeginInvokeOnMainThread(() => onAnswer?.Invoke(t.Result)), TaskContinuationOptions.OnlyOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
             return new Dialog();
         }
 
@@ -51,7 +53,7 @@ namespace Acr.UserDialogs
         public IDisposable Alert(AlertConfig config)
         {
             MainPage.DisplayAlert(config.Title, config.Message, config.OkText)
-                .ContinueWith(_ => config.OnAction?.Invoke(), TaskContinuationOptions.OnlyOnRanToCompletion);
+                .ContinueWith(_ => MainThread.BeginInvokeOnMainThread(() => config.OnAction?.Invoke()), TaskContinuationOptions.OnlyOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
             return new Dialog();
         }
 

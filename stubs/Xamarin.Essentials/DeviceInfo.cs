@@ -45,13 +45,14 @@ namespace Xamarin.Essentials
 
         public static DeviceIdiom Idiom => DeviceIdiom.Phone;
 
-        public static string Model => "Generic";
+        public static string Model => global::Android.OS.Build.Model;
 
-        public static string Manufacturer => "Generic";
+        public static string Manufacturer => global::Android.OS.Build.Manufacturer;
 
-        public static string Name => Environment.MachineName;
+        // The device has no name set by its owner, so its model stands for it.
+        public static string Name => Model;
 
-        public static string VersionString => "10";
+        public static string VersionString => global::Android.OS.Build.VERSION.Release;
     }
 
     public readonly struct DisplayInfo
@@ -75,14 +76,23 @@ namespace Xamarin.Essentials
 
     public static class DeviceDisplay
     {
-        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 1920, 3, 60);
+        public static DisplayInfo MainDisplayInfo
+        {
+            get
+            {
+                var context = global::Android.App.Application.Context;
+                var metrics = context.Resources.DisplayMetrics;
+                var display = global::Android.Runtime.Extensions.JavaCast<global::Android.Views.IWindowManager>(context.GetSystemService(global::Android.Content.Context.WindowService)).DefaultDisplay;
+                return new DisplayInfo(metrics.WidthPixels, metrics.HeightPixels, metrics.Density, display.RefreshRate);
+            }
+        }
     }
 
     public static class AppInfo
     {
         private static AssemblyName App => (Assembly.GetEntryAssembly() ?? typeof(AppInfo).Assembly).GetName();
 
-        public static string Name => App.Name;
+        public static string Name => global::Android.App.Application.Context.ApplicationInfo.LoadLabel(global::Android.App.Application.Context.PackageManager);
 
         public static string PackageName => global::Android.StandIn.AndroidDevice.Current?.PackageName ?? App.Name;
 

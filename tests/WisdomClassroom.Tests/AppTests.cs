@@ -141,10 +141,20 @@ namespace WisdomClassroom.Tests
                 manage.SelectedMiniapp = manage.MiniappPackageList.Single(m => m.Name == "student-class-scoring");
                 manage.ListItemTappedCommand.Execute(null);
             });
-            app.Answer(app.Dialog(), true);
+            var confirm = app.Dialog();
+            // The person answers and at once taps another row.
+            app.Device.Invoke(() =>
+            {
+                confirm.Answer(true);
+                manage.SelectedMiniapp = manage.MiniappPackageList.Single(m => m.Name == "student-class-grab-answer");
+                manage.ListItemTappedCommand.Execute(null);
+            });
+            app.Answer(app.Dialog(), false);
 
             Assert.True(app.Device.RunUntil(() => manage.MiniappPackageList.Count() == 10));
-            Assert.DoesNotContain(DependencyResolver.Resolve<IMiniappPackageManager>().GetAll(), m => m.Name == "student-class-scoring");
+            var installed = DependencyResolver.Resolve<IMiniappPackageManager>().GetAll().Select(m => m.Name).ToList();
+            Assert.DoesNotContain("student-class-scoring", installed);
+            Assert.Contains("student-class-grab-answer", installed);
         }
 
         /// <summary>From the first start: agree, public cloud, then the demo (local) login.</summary>

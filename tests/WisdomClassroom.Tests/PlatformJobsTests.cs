@@ -270,13 +270,23 @@ namespace WisdomClassroom.Tests
         [Fact]
         public void Settings_About_ShowsDeviceAndAppInfo()
         {
+            // The phone: a Xiaomi "Redmi Note 12", Android 11, 1080×2400.
+            Device = AndroidLauncher.Program.Start(Device.DataFolder, phone =>
+            {
+                phone.Manufacturer = "Xiaomi";
+                phone.Model = "Redmi Note 12";
+                phone.SdkInt = Android.OS.BuildVersionCodes.R;
+                phone.DisplayMetrics.HeightPixels = 2400;
+                phone.DisplayMetrics.Density = 2.75f;
+            });
             var settings = OpenSettings();
             Device.Invoke(() => settings.OpenAboutEnvironmentCommand.Execute(null));
 
             var about = Wait<AboutEnvironmentViewModel>();
-            Assert.Equal(Device.PackageName, about.AppInfo.PackageName);
-            Assert.Equal(Device.VersionName, about.AppInfo.VersionString);
-            Assert.NotNull(about.DeviceInfo);
+            Assert.Equal(("智慧课堂", Device.PackageName, Device.VersionName), (about.AppInfo.Name, about.AppInfo.PackageName, about.AppInfo.VersionString));
+            Assert.Equal(("Redmi Note 12", "Xiaomi", "11"), (about.DeviceInfo.DeviceModel, about.DeviceInfo.Manufacturer, about.DeviceInfo.OSVersion));
+            Assert.Equal((1080d, 2400d, 2.75d), (about.DisplayInfo.Width, about.DisplayInfo.Height, about.DisplayInfo.Density));
+            Assert.False(string.IsNullOrEmpty(about.DeviceInfo.CpuAbi));
         }
 
         [Fact]

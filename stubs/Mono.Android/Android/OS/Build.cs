@@ -1,5 +1,8 @@
 // Stands in for Android.OS.Build and BuildVersionCodes (Mono.Android): the device's API level and maker, as the
-// stand-in device is set up (AndroidDevice.SdkInt).
+// stand-in device is set up (AndroidDevice.SdkInt); its ABI is the machine's process architecture.
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
 namespace Android.OS
 {
     public static class Build
@@ -8,11 +11,34 @@ namespace Android.OS
 
         public static string Model => Android.StandIn.AndroidDevice.Current?.Model ?? "";
 
+        public static IList<string> SupportedAbis => new[]
+        {
+            RuntimeInformation.ProcessArchitecture switch
+            {
+                Architecture.Arm64 => "arm64-v8a",
+                Architecture.Arm => "armeabi-v7a",
+                Architecture.X86 => "x86",
+                _ => "x86_64",
+            }
+        };
+
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt => Android.StandIn.AndroidDevice.Current?.SdkInt ?? BuildVersionCodes.Q;
 
-            public static string Release => ((int)SdkInt).ToString();
+            /// <summary>The Android release of the API level, e.g. "11" for API 30.</summary>
+            public static string Release => SdkInt switch
+            {
+                BuildVersionCodes.Kitkat => "4.4",
+                BuildVersionCodes.Lollipop => "5.0",
+                BuildVersionCodes.M => "6.0",
+                BuildVersionCodes.N => "7.0",
+                BuildVersionCodes.NMr1 => "7.1",
+                BuildVersionCodes.O => "8.0",
+                BuildVersionCodes.OMr1 => "8.1",
+                BuildVersionCodes.SV2 => "12",
+                _ => ((int)SdkInt - (SdkInt > BuildVersionCodes.SV2 ? 20 : 19)).ToString(),
+            };
         }
     }
 

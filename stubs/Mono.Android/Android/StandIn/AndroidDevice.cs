@@ -39,6 +39,8 @@ namespace Android.StandIn
                 PackageName = (string)manifest.Attribute("package");
                 VersionName = (string)manifest.Attribute(AndroidNs + "versionName");
                 VersionCode = int.TryParse((string)manifest.Attribute(AndroidNs + "versionCode"), out var code) ? code : 0;
+                var label = (string)manifest.Element("application")?.Attribute(AndroidNs + "label");
+                ApplicationLabel = label != null && label.StartsWith("@string/") ? ResourceString(label.Substring(8)) : label;
             }
             PackageName ??= appAssembly.GetName().Name.ToLowerInvariant();
             Resources = new Resources(this);
@@ -87,6 +89,8 @@ namespace Android.StandIn
         public string PackageName { get; }
         public string VersionName { get; }
         public int VersionCode { get; }
+        /// <summary>The manifest's application label (a @string/ resource resolved).</summary>
+        internal string ApplicationLabel { get; }
 
         /// <summary>The API level the device reports (Build.VERSION.SdkInt).</summary>
         public BuildVersionCodes SdkInt { get; set; } = BuildVersionCodes.Q;

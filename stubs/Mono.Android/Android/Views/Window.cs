@@ -104,6 +104,8 @@ namespace Android.Views
         public int Width => metrics.WidthPixels;
 
         public int Height => metrics.HeightPixels;
+
+        public float RefreshRate => 60;
     }
 
     public class WindowManagerLayoutParams : ViewGroup.LayoutParams

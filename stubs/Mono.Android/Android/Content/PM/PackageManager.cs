@@ -1,5 +1,5 @@
 // Stands in for Android.Content.PM.PackageManager, PackageInfo, ApplicationInfo and their enums (Mono.Android): the
-// package's name and version come from the head's AndroidManifest.xml.
+// package's name, version and label come from the head's AndroidManifest.xml.
 using System;
 using Android.Graphics.Drawables;
 
@@ -25,7 +25,7 @@ namespace Android.Content.PM
         {
             if (packageName != device.PackageName)
                 throw new NameNotFoundException(packageName);
-            return new ApplicationInfo { PackageName = packageName };
+            return new ApplicationInfo { PackageName = packageName, Label = device.ApplicationLabel ?? packageName };
         }
 
         public Drawable GetApplicationIcon(ApplicationInfo info) => new Drawable { Name = "application_icon" };
@@ -51,6 +51,9 @@ namespace Android.Content.PM
     public class ApplicationInfo : Java.Lang.Object
     {
         public string PackageName;
+        internal string Label;
+
+        public string LoadLabel(PackageManager pm) => Label;
     }
 
     [Flags]
