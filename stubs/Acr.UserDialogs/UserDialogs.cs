@@ -52,9 +52,9 @@ namespace Acr.UserDialogs
 
         public IDisposable Alert(AlertConfig config)
         {
-            MainPage.DisplayAlert(config.Title, config.Message, config.OkText)
-                .ContinueWith(_ => MainThread.BeginInvokeOnMainThread(() => config.OnAction?.Invoke()), TaskContinuationOptions.OnlyOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
-            return new Dialog();
+            var answer = MainPage.DisplayAlert(config.Title, config.Message, config.OkText)
+                .ContinueWith(_ => true, TaskContinuationOptions.OnlyOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
+            return Then(answer, _ => config.OnAction?.Invoke());
         }
 
         public IDisposable Confirm(ConfirmConfig config)
