@@ -12,6 +12,7 @@ using Tallara.Mobile.Core.Dependency;
 using Tallara.Mobile.Services;
 using Tallara.Mobile.WisdomClassroom;
 using Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom;
+using Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage;
 using SchoolPlatform;
 using Tallara.Mobile.WisdomClassroom.Pages.Account;
 using Tallara.Mobile.WisdomClassroom.Pages.Home;
@@ -196,19 +197,30 @@ namespace WisdomClassroom.Tests
             await using var box = await ClassroomBoxServer.StartAsync();
             var device = AppTestHost.Start().Device;
             var messages = DependencyResolver.Resolve<IInstantMessageService>();
+            Task<InstantMessageStartResult> Start(int port) => device.Invoke(() => messages.Start(new InstantMessageStartOptions { ServerIp = "127.0.0.1", Port = port, UserClientId = "student-1" }));
+
+            // A box that can't be reached: the service's connect error (also its notification) ends the start.
+            var failed = Start(AndroidServicesTests.ClosedPort());
+            Assert.True(device.RunUntil(() => failed.IsCompleted, 20000));
+            Assert.Equal(LinkNotification(device), (await Assert.ThrowsAnyAsync<Exception>(() => failed)).Message);
+
             var received = new System.Collections.Concurrent.ConcurrentQueue<InstantMessageContent>();
             messages.OnMessage = received.Enqueue;
-            var start = device.Invoke(() => messages.Start(new InstantMessageStartOptions { ServerIp = "127.0.0.1", Port = box.BrokerPort, UserClientId = "student-1" }));
-            Assert.True(device.RunUntil(() => start.IsCompleted, 20000));
-            device.RunUntilIdle();
-            Assert.Equal(box.BrokerPort, start.Result.Port);
+            async Task StartAndTalk(string text)
+            {
+                var start = Start(box.BrokerPort);
+                Assert.True(device.RunUntil(() => start.IsCompleted, 20000));
+                device.RunUntilIdle();
+                Assert.Equal(box.BrokerPort, start.Result.Port);
 
-            await messages.Subscribe(new[] { "/CLASS1" });
-            Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1")));
-            await box.PublishAsync("/CLASS1", "hello");
-            Assert.True(device.RunUntil(() => received.Any(m => m.Type == "message" && m.Topic == "/CLASS1" && m.Content == "hello")));
-            await messages.SendMessages(new InstantMessageContent { Topic = "/BOX", Content = "hi" });
-            Assert.True(device.RunUntil(() => box.Received.Contains(new System.Collections.Generic.KeyValuePair<string, string>("/BOX", "hi"))));
+                await messages.Subscribe(new[] { "/CLASS1" });
+                Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1")));
+                await box.PublishAsync("/CLASS1", text);
+                Assert.True(device.RunUntil(() => received.Any(m => m.Type == "message" && m.Topic == "/CLASS1" && m.Content == text)));
+                await messages.SendMessages(new InstantMessageContent { Topic = "/BOX", Content = text });
+                Assert.True(device.RunUntil(() => box.Received.Contains(new System.Collections.Generic.KeyValuePair<string, string>("/BOX", text))));
+            }
+            await StartAndTalk("hello");
 
             // Dropped only now, with the service's subscribe call done (the broker lists the topic before the call
             // returns; a drop in between leaves the topic marked subscribed, never subscribed again).
@@ -221,6 +233,10 @@ namespace WisdomClassroom.Tests
 
             await messages.Stop();
             Assert.True(device.RunUntil(() => !box.SubscribedTopics.Any() && received.Any(m => m.Type == "disconnected") && LinkNotification(device) == "断线"));
+            // The Android service ends with it, and the next start gets a fresh one.
+            Assert.True(device.RunUntil(() => !device.RunningServices.Any(s => s is InstantMessageAndroidService)));
+            await StartAndTalk("again");
+            await messages.Stop();
         }
 
         private static object Lesson(ClassroomBoxServer box) => new

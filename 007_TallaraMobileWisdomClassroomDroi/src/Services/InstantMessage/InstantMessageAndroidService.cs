@@ -201,6 +201,11 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
         private void FailedExit(string reason)
         {
             SetServiceNotification(reason);
+            NotifyMessage(new Mobile.Services.InstantMessageContent
+            {
+                Type = "disconnected",
+                Content = reason
+            });
             StopSelf();
         }
 

@@ -9,7 +9,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
 {
     /// <summary>
     /// Instant messages through InstantMessageAndroidService: Start starts the service, waits for its
-    /// "started" broadcast and binds it; messages come back through the callback receiver.
+    /// "started" broadcast (a "disconnected" one fails the start) and binds it; messages come back through the
+    /// callback receiver. Stop unbinds and stops the service.
     /// </summary>
     public class InstantMessageService : IInstantMessageService
     {
@@ -18,6 +19,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
         private InstantMessageCallbackBroadcastReceiver CallbackBroadcastReceiver;
 
         private TaskCompletionSource<bool> Starting;
+
+        private Intent StartedIntent;
 
         public Action<InstantMessageContent> OnMessage { get; set; }
 
@@ -28,7 +31,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
             {
                 CallbackBroadcastReceiver = new InstantMessageCallbackBroadcastReceiver()
                 {
-                    OnMessage = msg => OnMessage?.Invoke(msg),
+                    OnMessage = msg =>
+                    {
+                        if (msg.Type == "disconnected")
+                        {
+                            Starting?.TrySetException(new Exception(msg.Content));
+                        }
+                        OnMessage?.Invoke(msg);
+                    },
                     OnCommand = cmd =>
                     {
                         if (cmd == "started")
@@ -46,12 +56,19 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
             await Starting.Task;
 
             context.BindService(intent, Connection, Bind.AutoCreate);
+            StartedIntent = intent;
             return new InstantMessageStartResult() { ServerIp = options.ServerIp, Port = options.Port };
         }
 
         public Task Stop()
         {
             Connection.Stop();
+            if (StartedIntent != null)
+            {
+                Application.Context.UnbindService(Connection);
+                Application.Context.StopService(StartedIntent);
+                StartedIntent = null;
+            }
             return Task.CompletedTask;
         }
 
@@ -90,7 +107,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
                 Application.Context.UnregisterReceiver(CallbackBroadcastReceiver);
                 CallbackBroadcastReceiver = null;
             }
-            if (Connection.IsConnected)
+            if (StartedIntent != null)
             {
                 Application.Context.UnbindService(Connection);
             }
