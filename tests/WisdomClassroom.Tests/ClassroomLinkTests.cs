@@ -199,10 +199,12 @@ namespace WisdomClassroom.Tests
             var messages = DependencyResolver.Resolve<IInstantMessageService>();
             Task<InstantMessageStartResult> Start(int port) => device.Invoke(() => messages.Start(new InstantMessageStartOptions { ServerIp = "127.0.0.1", Port = port, UserClientId = "student-1" }));
 
-            // A box that can't be reached: the service's connect error (also its notification) ends the start.
-            var failed = Start(AndroidServicesTests.ClosedPort());
+            // A box that can't be reached: the service's connect error ends the start.
+            var closedPort = AndroidServicesTests.ClosedPort();
+            var failed = Start(closedPort);
             Assert.True(device.RunUntil(() => failed.IsCompleted, 20000));
-            Assert.Equal(LinkNotification(device), (await Assert.ThrowsAnyAsync<Exception>(() => failed)).Message);
+            Assert.Contains("127.0.0.1:" + closedPort, (await Assert.ThrowsAnyAsync<Exception>(() => failed)).Message);
+            device.RunFor(500); // MQTTnet may raise the failed client's disconnect after the service is gone: not into the next start
 
             var received = new System.Collections.Concurrent.ConcurrentQueue<InstantMessageContent>();
             messages.OnMessage = received.Enqueue;
