@@ -729,9 +729,8 @@ namespace Tallara.MiniApp.Runtime.BridgeHandlers
                         break;
                     case "RELOAD":
                         await userInfo.ReloadUserInfoAsync();
-                        // After reloading, the live model itself is serialized back to the caller.
-                        Success(context, callbackId, userInfo);
-                        break;
+                        // After reloading, a copy with temp-file references is returned, as for GET.
+                        goto case "GET";
                     case "GETPORTRAITDATA":
                         // Returns the portrait file as Base64; a missing file falls through to the
                         // Fail below.
