@@ -278,6 +278,7 @@ namespace Tallara.MiniApp.Runtime
                 Xamarin.Essentials.MainThread.BeginInvokeOnMainThread(() =>
                 {
                     Closeing?.Invoke(this, this);
+                    OnClose?.Invoke();
                     try
                     {
                         Closed?.Invoke(this, this);
