@@ -124,6 +124,7 @@ namespace Tallara.MiniApp.Runtime
             // Clears first so the previous caller's token cookie is not kept when the new token is
             // empty.
             _client.HttpClient.DefaultRequestHeaders.Clear();
+            _client.Headers.Clear();
             _client.WithHeader("Accept", "application/json");
             _client.WithHeader("User-Agent", UserAgent);
 
