@@ -92,6 +92,12 @@ namespace WisdomClassroom.Tests
             packageManager.Uninstall(second.Id);
             Assert.Null(packageManager.Get("demo"));
             Assert.False(Directory.Exists(second.SavePath));
+
+            // Without a version asked for, the highest version is found: 10.0 above 9.0.
+            var folder = Path.Combine(env.AppCacheRootPath, "versions");
+            packageManager.Install(MakePackage(folder, "demo", "10.0"));
+            packageManager.Install(MakePackage(folder, "demo", "9.0"));
+            Assert.Equal("10.0", packageManager.Get("demo").Version);
         }
 
         /// <summary>

@@ -155,8 +155,9 @@ namespace Tallara.MiniApp.Runtime
             // Lookup lowercases the name, so only records stored in lowercase match.
             name = name.ToLower();
             var items = DbContext.Table<MiniappEntity>()
-                .Where(m => m.Name == name)
-                .OrderByDescending(m => m.Version).ToList();
+                .Where(m => m.Name == name).ToList()
+                .OrderByDescending(m => ParseVersion(m.Version))
+                .ThenByDescending(m => m.Version).ToList();
             if (version != null)
             {
                 item = items.FirstOrDefault(m => m.Version == version);
@@ -228,6 +229,12 @@ namespace Tallara.MiniApp.Runtime
             {
                 callback(null);
             }
+        }
+
+        private static Version ParseVersion(string version)
+        {
+            Version result;
+            return Version.TryParse(version, out result) ? result : null;
         }
 
         private static bool IsInsideFolder(string folder, string path)
