@@ -67,8 +67,8 @@ namespace Tallara.MiniApp.Views
             this.IsVisible = true;
         }
         /// <summary>
-        /// Hands the result back exactly once per Show. CurrentOption is cleared afterwards, so a
-        /// second Close is a no-op and fires no callback or toast.
+        /// Hands the result back exactly once per Show. CurrentOption is cleared before the callback
+        /// runs, so a second Close is a no-op and fires no callback or toast.
         /// </summary>
         public void Close(bool isCancel = false)
         {
@@ -77,19 +77,21 @@ namespace Tallara.MiniApp.Views
             this.IsVisible = false;
             if (this.CurrentOption != null)
             {
+                var option = this.CurrentOption;
+                var result = this.CurrentResult;
+                this.CurrentOption = null;
+                this.CurrentResult = null;
                 if (isCancel)
                 {
                     // Cancelling reports null rather than a partly filled result, such as one
                     // whose Type was set before the user backed out.
-                    this.CurrentOption.Response?.Invoke(null);
+                    option.Response?.Invoke(null);
                 }
                 else
                 {
-                    this.CurrentOption.Response?.Invoke(this.CurrentResult);
+                    option.Response?.Invoke(result);
                     UserDialog.Toast("反馈成功", ToastType.Success);
                 }
-                this.CurrentOption = null;
-                this.CurrentResult = null;
             }
         }
 
