@@ -268,7 +268,7 @@ namespace Tallara.MiniApp.Droid
             webSettings.SetAppCacheEnabled(false);
             webSettings.DomStorageEnabled = true;
             webSettings.DatabaseEnabled = true;
-            webSettings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            webSettings.MixedContentMode = MixedContentHandling.CompatibilityMode;
             webSettings.AllowContentAccess = true;
             webSettings.AllowFileAccess = true;
             // File URLs get file access but cannot reach other file or remote origins. Local
