@@ -22,14 +22,22 @@ namespace Tallara.Mobile.Services
 
         /// <summary>
         /// Blocks the calling thread until the check and any prompt finish. Returns false, without
-        /// running the action, when the permission is refused.
+        /// running the action, when the permission is refused. On the main thread it does not wait
+        /// for a prompt: the prompt is shown and false is returned until the permission is granted.
         /// </summary>
         public bool Run<TPermission>(Action action)
             where TPermission : BasePermission, new()
         {
             var status = Permissions.CheckStatusAsync<TPermission>().GetAwaiter().GetResult();
             if (status != PermissionStatus.Granted)
+            {
+                if (MainThread.IsMainThread)
+                {
+                    _ = Permissions.RequestAsync<TPermission>();
+                    return false;
+                }
                 status = MainThread.InvokeOnMainThreadAsync(async () => await Permissions.RequestAsync<TPermission>()).GetAwaiter().GetResult();
+            }
             if (status == PermissionStatus.Granted)
             {
                 action.Invoke();
