@@ -81,6 +81,10 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
 
         private void MessageHandler_OnMessage(Message msg)
         {
+            if (ClassRoom == null)
+            {
+                return;
+            }
             switch (msg.What)
             {
                 // The link option is taken only from this message; later steps reuse
