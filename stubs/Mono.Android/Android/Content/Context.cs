@@ -62,6 +62,9 @@ namespace Android.Content
             return null;
         }
 
+        /// <summary>The stand-in holds no other app, so every receiver hears only this app's broadcasts.</summary>
+        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter, ReceiverFlags flags) => RegisterReceiver(receiver, filter);
+
         public virtual void UnregisterReceiver(BroadcastReceiver receiver) => Device.UnregisterReceiver(receiver);
 
         public virtual void SendBroadcast(Intent intent) => Device.SendBroadcast(this, intent, false);
@@ -113,6 +116,14 @@ namespace Android.Content
         DebugUnbind = 2,
         NotForeground = 4,
         Important = 64,
+    }
+
+    [Flags]
+    public enum ReceiverFlags
+    {
+        VisibleToInstantApps = 1,
+        Exported = 2,
+        NotExported = 4,
     }
 
     public class ContentResolver : Java.Lang.Object
