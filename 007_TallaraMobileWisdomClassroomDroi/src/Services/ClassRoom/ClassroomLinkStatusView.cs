@@ -168,6 +168,11 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             string currentStepName = "就绪";
             if (CurrentActivity != null)
             {
+                StatusItemWrapper currentItem = StatusList.FirstOrDefault(w => w.StepIndexs != null && w.StepIndexs.Contains(currentStepIndex));
+                if (currentItem != null && currentStepIndex < ClassroomLinkStep.StartMessageConnectCheckFinish)
+                {
+                    currentStepName = currentItem.Title;
+                }
                 Tallara.AndroidCurrentTopActivity.Current.RunOnUiThread(() =>
                 {
                     bool IsReset = false;
@@ -186,7 +191,6 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
                             }
                             else
                             {
-                                currentStepName = itemWrapper.Title;
                                 itemWrapper.InProgress(errorMessage ?? string.Empty);
                             }
                         }
