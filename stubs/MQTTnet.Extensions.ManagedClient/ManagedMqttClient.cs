@@ -12,6 +12,7 @@ namespace MQTTnet.Extensions.ManagedClient
     public interface IManagedMqttClient : IDisposable
     {
         bool IsConnected { get; }
+        bool IsStarted { get; }
         event Func<MqttClientConnectedEventArgs, Task> ConnectedAsync;
         event Func<MqttClientDisconnectedEventArgs, Task> DisconnectedAsync;
         event Func<MqttApplicationMessageReceivedEventArgs, Task> ApplicationMessageReceivedAsync;
@@ -33,6 +34,8 @@ namespace MQTTnet.Extensions.ManagedClient
         }
 
         public bool IsConnected => Client.IsConnected;
+
+        public bool IsStarted => Reconnecting != null;
 
         public event Func<MqttClientConnectedEventArgs, Task> ConnectedAsync { add => Client.ConnectedAsync += value; remove => Client.ConnectedAsync -= value; }
         public event Func<MqttClientDisconnectedEventArgs, Task> DisconnectedAsync { add => Client.DisconnectedAsync += value; remove => Client.DisconnectedAsync -= value; }

@@ -132,8 +132,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         {
             try
             {
-                // StopAsync runs only while connected, and any error from it is swallowed.
-                if (MqttClient != null && MqttClient.IsConnected)
+                // StopAsync runs only while started, and any error from it is swallowed.
+                if (MqttClient != null && MqttClient.IsStarted)
                 {
                     await MqttClient.StopAsync();
                 }
@@ -248,7 +248,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             // these topics.
             this.RequestSubscribedList = this.RequestSubscribedList.Except(topics).ToList();
 
-            if (this.MqttClient == null || !this.MqttClient.IsConnected)
+            if (this.MqttClient == null)
             {
                 return;
             }
@@ -311,8 +311,9 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
                     catch (Exception)
                     {
                         // A failed message goes back at the end of the queue, behind those still
-                        // waiting.
+                        // waiting, and sending stops until the next call or connect.
                         this.MessageQueue.Enqueue(message);
+                        break;
                     }
                 }
             }
