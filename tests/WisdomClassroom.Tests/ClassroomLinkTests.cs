@@ -227,6 +227,10 @@ namespace WisdomClassroom.Tests
             // Dropped only now, with the service's subscribe call done (the broker lists the topic before the call
             // returns; a drop in between leaves the topic marked subscribed, never subscribed again).
             await box.StopBrokerAsync();
+            // A message sent while the broker is away is lost, and the app goes on.
+            device.RunFor(1000);
+            device.Invoke(() => messages.SendMessages(new InstantMessageContent { Topic = "/BOX", Content = "away" }));
+            device.RunUntilIdle();
             await box.StartBrokerAsync();
             Assert.True(device.RunUntil(() => box.SubscribedTopics.Contains("/CLASS1"), 15000));
             Assert.Equal(2, received.Count(m => m.Type == "connected"));

@@ -99,47 +99,50 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
         public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
         {
 
-            try
+            Task.Run(() =>
             {
-
-                if (MqttClient.IsConnected)
+                try
                 {
-                    MqttClient.PingAsync(CancellationToken.None).GetAwaiter().GetResult();
-                }
 
-                if (MqttClient.IsConnected)
-                {
-                    NotifyStatred();
-                    return StartCommandResult.NotSticky;
-                }
+                    if (MqttClient.IsConnected)
+                    {
+                        MqttClient.PingAsync(CancellationToken.None).GetAwaiter().GetResult();
+                    }
 
-                var options = InstantMessageStartAndroidOptions.FromIntent(intent);
+                    if (MqttClient.IsConnected)
+                    {
+                        NotifyStatred();
+                        return;
+                    }
 
-                var mqttConnectOptions = new MqttClientOptionsBuilder()
-                                                    .WithClientId(options.UserClientId)
-                                                    .WithTcpServer(options.ServerIp, options.Port)
-                                                    .WithCleanSession(true)
-                                                    .WithKeepAlivePeriod(TimeSpan.FromSeconds(15))
-                                                    .Build();
+                    var options = InstantMessageStartAndroidOptions.FromIntent(intent);
 
-                LastStartAndroidOptions = options;
-                LastMqttConnectOptions = mqttConnectOptions;
+                    var mqttConnectOptions = new MqttClientOptionsBuilder()
+                                                        .WithClientId(options.UserClientId)
+                                                        .WithTcpServer(options.ServerIp, options.Port)
+                                                        .WithCleanSession(true)
+                                                        .WithKeepAlivePeriod(TimeSpan.FromSeconds(15))
+                                                        .Build();
 
-                CreateNotification();
+                    LastStartAndroidOptions = options;
+                    LastMqttConnectOptions = mqttConnectOptions;
 
-                MqttClient.ConnectAsync(mqttConnectOptions).GetAwaiter().GetResult();
+                    CreateNotification();
+
+                    MqttClient.ConnectAsync(mqttConnectOptions).GetAwaiter().GetResult();
 
                
-                StartGuard();
+                    StartGuard();
 
-                NotifyStatred();
-            }
-            catch (Exception ex)
-            {
-                Log.Write("WisdomClassroom", $"InstantMessageAndroidService 服务启动失败：{ex.Message}", LogLevel.Debug);
-                FailedExit(ex.Message);
+                    NotifyStatred();
+                }
+                catch (Exception ex)
+                {
+                    Log.Write("WisdomClassroom", $"InstantMessageAndroidService 服务启动失败：{ex.Message}", LogLevel.Debug);
+                    FailedExit(ex.Message);
 
-            }
+                }
+            });
 
             return StartCommandResult.RedeliverIntent;
         }
@@ -200,7 +203,10 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
 
         private void FailedExit(string reason)
         {
-            SetServiceNotification(reason);
+            if (NotificationBuilder != null)
+            {
+                SetServiceNotification(reason);
+            }
             NotifyMessage(new Mobile.Services.InstantMessageContent
             {
                 Type = "disconnected",
@@ -404,16 +410,23 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
         {
             if (MqttClient != null)
             {
-                var content = Encoding.UTF8.GetBytes(msgContent.Content);
+                try
+                {
+                    var content = Encoding.UTF8.GetBytes(msgContent.Content);
 
-                var messagePayload =
-                                    new MqttApplicationMessageBuilder()
-                                        .WithTopic(msgContent.Topic)
-                                        .WithPayload(content)
-                                        .WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce)
-                                        .WithRetainFlag(true)
-                                        .Build();
-                await MqttClient.PublishAsync(messagePayload);
+                    var messagePayload =
+                                        new MqttApplicationMessageBuilder()
+                                            .WithTopic(msgContent.Topic)
+                                            .WithPayload(content)
+                                            .WithQualityOfServiceLevel(MQTTnet.Protocol.MqttQualityOfServiceLevel.ExactlyOnce)
+                                            .WithRetainFlag(true)
+                                            .Build();
+                    await MqttClient.PublishAsync(messagePayload);
+                }
+                catch (Exception ex)
+                {
+                    Log.Debug("WisdomClassroom", $"InstantMessageAndroidService SendMessages 发送消息失败：{ex.Message}");
+                }
             }
         }
 
