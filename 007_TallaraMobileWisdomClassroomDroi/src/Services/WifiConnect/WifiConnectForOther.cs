@@ -64,7 +64,6 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
           {
               return (WifiManager)global::Android.App.Application.Context.GetSystemService(Context.WifiService);
           });
-        private AutoResetEvent WifiConnectHelperEvent = new AutoResetEvent(false);
         private WifiStateChangeBroadcastReceiver WifiStateChangeReceiver;
 
         public void Dispose()
@@ -166,8 +165,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
 
         /// <summary>
         /// Blocks the caller for up to 10 seconds while a helper thread polls the supplicant state.
-        /// The event is reset first so that a signal left from an earlier attempt cannot end this
-        /// wait early.
+        /// Each attempt waits on its own event so that a signal left from an earlier attempt cannot
+        /// end this wait early.
         /// </summary>
         private void ConnectWifiForOther(Tallara.Mobile.Services.ConnectWifiOptions options)
         {
@@ -178,7 +177,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
                 WifiManagerLazy.Value.DisableNetwork(WifiManagerLazy.Value.ConnectionInfo.NetworkId);
             }
             string ssidName = $"\"{options.Ssid}\"";
-            WifiConnectHelperEvent.Reset();
+            var connectEvent = new AutoResetEvent(false);
             int wifiConfigNetworkId = -1;
             // An existing saved profile is reused, and its stored credentials win over the options
             // passed in. Otherwise a new profile is added.
@@ -199,7 +198,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
             // If enabling fails, the wait is released at once rather than left to run out.
             if (!WifiManagerLazy.Value.EnableNetwork(wifiConfigNetworkId, true))
             {
-                WifiConnectHelperEvent.Set();
+                connectEvent.Set();
             }
             else
             {
@@ -236,12 +235,12 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
                     // The short delay before signalling gives the connection state time to settle
                     // before the details are read.
                     Thread.Sleep(500);
-                    WifiConnectHelperEvent.Set();
+                    connectEvent.Set();
                 });
             }
 
             // The caller never waits more than 10 seconds, whatever the polling budget is.
-            WifiConnectHelperEvent.WaitOne(10000);
+            connectEvent.WaitOne(10000);
         }
 
         /// <summary>
