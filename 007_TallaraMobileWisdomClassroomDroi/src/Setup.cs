@@ -123,8 +123,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
             FlurlHttp.Configure(c =>
             {
                 // Applies to the global Flurl settings, so every request using them times out
-                // after one second.
-                c.Timeout = TimeSpan.FromSeconds(1);
+                // after 100 seconds, the same as the library default.
+                c.Timeout = TimeSpan.FromSeconds(100);
                 c.HttpClientFactory = httpFactory;
                 c.OnError = (error) =>
                 {
