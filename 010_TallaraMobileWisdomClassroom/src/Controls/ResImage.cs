@@ -128,18 +128,19 @@ namespace Tallara.Mobile.WisdomClassroom.Controls
                     else
                     {
                         // 加载位图
-                        var bitmap = SKBitmap.Decode(stream);
+                        using (var bitmap = SKBitmap.Decode(stream))
+                        {
+                            // The bitmap is drawn at its own pixel size from 0,0, then fitted and
+                            // centred by the same scale and translate steps as the SVG.
+                            var bitmapRect = new SKRect(0, 0, bitmap.Width, bitmap.Height);
+                            var scalex = canvasInfo.Width / bitmapRect.Width;
+                            var scaley = canvasInfo.Height / bitmapRect.Height;
+                            var scale = Math.Min(scalex, scaley); // 避免变形，必须等比缩放
+                            canvas.Scale(scale);
 
-                        // The bitmap is drawn at its own pixel size from 0,0, then fitted and
-                        // centred by the same scale and translate steps as the SVG.
-                        var bitmapRect = new SKRect(0, 0, bitmap.Width, bitmap.Height);
-                        var scalex = canvasInfo.Width / bitmapRect.Width;
-                        var scaley = canvasInfo.Height / bitmapRect.Height;
-                        var scale = Math.Min(scalex, scaley); // 避免变形，必须等比缩放
-                        canvas.Scale(scale);
-
-                        canvas.Translate(-bitmapRect.MidX, -bitmapRect.MidY);
-                        canvas.DrawBitmap(bitmap, bitmapRect);
+                            canvas.Translate(-bitmapRect.MidX, -bitmapRect.MidY);
+                            canvas.DrawBitmap(bitmap, bitmapRect);
+                        }
                     }
                 }
             }
