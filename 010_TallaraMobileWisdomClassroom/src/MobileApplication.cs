@@ -25,10 +25,10 @@ namespace Tallara.Mobile.WisdomClassroom
         private const string InitMiniAppVersion = nameof(InitMiniAppVersion);
 
         /// <summary>
-        /// async void: the awaits below do not hold up the caller, so the startup work after the
-        /// first await runs later than Initialize returns.
+        /// The user info load and save below are waited on synchronously, so all startup work
+        /// completes before Initialize returns.
         /// </summary>
-        public async override void Initialize()
+        public override void Initialize()
         {
             // Every creatable type whose name ends in "Service" is registered as a lazy singleton
             // for each interface it implements; later Resolve calls depend on this.
@@ -55,11 +55,11 @@ namespace Tallara.Mobile.WisdomClassroom
 
             // A fresh user record is saved when none exists, so IUserInfoModel always resolves to
             // an instance.
-            var userInfo = await UserInfoModel.LoadAsync();
+            var userInfo = UserInfoModel.LoadAsync().GetAwaiter().GetResult();
             if (userInfo == null)
             {
                 userInfo = new UserInfoModel();
-                await userInfo.SaveAsync();
+                userInfo.SaveAsync().GetAwaiter().GetResult();
             }
             IocManager.Instance.IocContainer.RegisterSingleton<IUserInfoModel>(userInfo);
 
