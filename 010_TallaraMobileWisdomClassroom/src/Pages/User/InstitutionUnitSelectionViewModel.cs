@@ -71,6 +71,7 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.User
                             {
                                 // 保存信息
                                 await SaveSelectedResultAsync(unitResult);
+                                await AuthenticationService.RefreshAccessToken();
                                 await NavigationService.Navigate<AppShellViewModel>();
                                 return;
                             }
