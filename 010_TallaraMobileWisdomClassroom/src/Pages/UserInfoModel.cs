@@ -197,11 +197,13 @@ namespace Tallara.Mobile.WisdomClassroom.Pages
             var proxyUserAccountAppService = PlatformServices.Resolve<ProxyUserAccountAppService>();
 
             var dto = await proxyUserAccountAppService.GetUserInfo();
-            // The dto is used here before the null check below, so a null result throws at this
-            // line.
-            this.DisplayName = dto.DisplayName;
-            this.Birthday = dto.Birthday;
-            this.Gender = dto.Gender;
+            // The text fields are only copied when the service returned a profile.
+            if (dto != null)
+            {
+                this.DisplayName = dto.DisplayName;
+                this.Birthday = dto.Birthday;
+                this.Gender = dto.Gender;
+            }
 
             if (dto != null && !string.IsNullOrEmpty(dto.Portrait))
             {
