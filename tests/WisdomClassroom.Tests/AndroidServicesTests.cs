@@ -250,7 +250,12 @@ namespace WisdomClassroom.Tests
 
             // The page keeps a copy of the file it holds (a miniappfile:// path) under its own key.
             var held = System.Text.RegularExpressions.Regex.Match(Reply(Call("DocumentStorage", new { Action = "Get", Key = url })), "miniappfile://[^\"]+").Value;
-            Assert.Contains("\"success\":true", Reply(Call("DocumentStorage", new { Action = "Save", Key = "lesson-copy", FilePath = held })));
+            var saved = Reply(Call("DocumentStorage", new { Action = "Save", Key = "lesson-copy", FilePath = held }));
+            Assert.Contains("\"success\":true", saved);
+            Assert.Equal(content, File.ReadAllBytes(Resolve<IDocumentStorageService>().Get("lesson-copy").FilePath));
+            // Saved again under its key, the file that the key holds stays.
+            var copy = System.Text.RegularExpressions.Regex.Match(saved, "miniappfile://[^\"]+").Value;
+            Assert.Contains("\"success\":true", Reply(Call("DocumentStorage", new { Action = "Save", Key = "lesson-copy", FilePath = copy })));
             Assert.Equal(content, File.ReadAllBytes(Resolve<IDocumentStorageService>().Get("lesson-copy").FilePath));
 
             var failing = Call("RemoteFileOpen", new { Url = "http://127.0.0.1:" + ClosedPort() + "/lesson.txt", FileDisplayName = "Lesson 2" });

@@ -123,10 +123,11 @@ namespace Tallara.Mobile.WisdomClassroom.Services
             if (item != null)
             {
                 // The old file is removed before its row, so saving again under the same key
-                // replaces both the file and the entry.
+                // replaces both the file and the entry, unless that file is the one being saved.
                 item.FilePath = EnvironmentService.GetAbsolutePath(item.FilePath);
+                var keepFile = string.Equals(Path.GetFullPath(item.FilePath), Path.GetFullPath(filePath), StringComparison.Ordinal);
 
-                if (File.Exists(item.FilePath))
+                if (!keepFile && File.Exists(item.FilePath))
                 {
                     try
                     {
@@ -138,8 +139,11 @@ namespace Tallara.Mobile.WisdomClassroom.Services
                 }
 
                 // This removes the old row; its own file check finds nothing, because the file was
-                // already deleted.
-                Delete(key);
+                // already deleted. When the old file is the source, only the row is removed.
+                if (keepFile)
+                    LocalDb.Delete<DocumentEntity>(item.Id);
+                else
+                    Delete(key);
             }
 
             var fileInfo = new FileInfo(filePath);
