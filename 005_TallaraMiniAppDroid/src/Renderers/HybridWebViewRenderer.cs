@@ -117,7 +117,7 @@ namespace Tallara.MiniApp.Droid.Renderers
             webSettings.SetAppCacheEnabled(false); //是否开启 Html5 缓存
             webSettings.DomStorageEnabled = true;
             webSettings.DatabaseEnabled = true;
-            webSettings.MixedContentMode = MixedContentHandling.AlwaysAllow;
+            webSettings.MixedContentMode = MixedContentHandling.CompatibilityMode;
             webSettings.AllowContentAccess = true;
             webSettings.AllowFileAccess = true;
             webSettings.AllowFileAccessFromFileURLs = true;
