@@ -53,7 +53,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             // The exit broadcast is the only shown path that tears the classroom link down without
             // destroying the service first.
             ClientReceiver.OnExit = OnExit;
-            RegisterReceiver(ClientReceiver, new IntentFilter(ClassRoomAndroidServiceClientBroadcastReceiver.Filter));
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
+            {
+                RegisterReceiver(ClientReceiver, new IntentFilter(ClassRoomAndroidServiceClientBroadcastReceiver.Filter), ReceiverFlags.NotExported);
+            }
+            else
+            {
+                RegisterReceiver(ClientReceiver, new IntentFilter(ClassRoomAndroidServiceClientBroadcastReceiver.Filter));
+            }
         }
 
         public override void OnDestroy()

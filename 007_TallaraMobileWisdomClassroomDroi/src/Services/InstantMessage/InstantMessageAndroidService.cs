@@ -75,7 +75,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
                 }
             };
 
-            this.RegisterReceiver(NotifyBroadcastReceiver, new IntentFilter(InstantMessageNotifyBroadcastReceiver.ReceiverFilter));
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
+            {
+                this.RegisterReceiver(NotifyBroadcastReceiver, new IntentFilter(InstantMessageNotifyBroadcastReceiver.ReceiverFilter), ReceiverFlags.NotExported);
+            }
+            else
+            {
+                this.RegisterReceiver(NotifyBroadcastReceiver, new IntentFilter(InstantMessageNotifyBroadcastReceiver.ReceiverFilter));
+            }
         }
 
         public override async void OnDestroy()

@@ -47,7 +47,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
                         }
                     }
                 };
-                context.RegisterReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter));
+                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
+                {
+                    context.RegisterReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter), ReceiverFlags.NotExported);
+                }
+                else
+                {
+                    context.RegisterReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter));
+                }
             }
 
             Starting = new TaskCompletionSource<bool>();

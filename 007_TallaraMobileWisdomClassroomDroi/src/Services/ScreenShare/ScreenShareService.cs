@@ -78,7 +78,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
                     }
                 }
             };
-            ActivityContext.RegisterReceiver(ScreenBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ScreenShareBroadcastReceiver"));
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
+            {
+                ActivityContext.RegisterReceiver(ScreenBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ScreenShareBroadcastReceiver"), ReceiverFlags.NotExported);
+            }
+            else
+            {
+                ActivityContext.RegisterReceiver(ScreenBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ScreenShareBroadcastReceiver"));
+            }
         }
 
         public void Dispose()

@@ -56,7 +56,14 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
                     }
                 }
             };
-            ActivityContext.RegisterReceiver(MessageReceiver, new IntentFilter(ScreenShareHostMessageReceiver.Action));
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
+            {
+                ActivityContext.RegisterReceiver(MessageReceiver, new IntentFilter(ScreenShareHostMessageReceiver.Action), ReceiverFlags.NotExported);
+            }
+            else
+            {
+                ActivityContext.RegisterReceiver(MessageReceiver, new IntentFilter(ScreenShareHostMessageReceiver.Action));
+            }
         }
 
         public void Dispose()
