@@ -291,9 +291,12 @@ namespace Tallara.Mobile.WisdomClassroom.Pages.User
             // stored, not what was typed.
             var newInfo = await UserAccountAppService.GetUserInfo();
 
-            UserInfoDetail.DisplayName = newInfo.DisplayName;
-            UserInfoDetail.Birthday = newInfo.Birthday;
-            UserInfoDetail.Gender = newInfo.Gender;
+            if (newInfo != null)
+            {
+                UserInfoDetail.DisplayName = newInfo.DisplayName;
+                UserInfoDetail.Birthday = newInfo.Birthday;
+                UserInfoDetail.Gender = newInfo.Gender;
+            }
 
             // The local save happens only after both server calls succeed.
             await UserInfoDetail.SaveAsync();
