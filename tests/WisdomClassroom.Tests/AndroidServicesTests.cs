@@ -31,7 +31,7 @@ using R = Tallara.Mobile.WisdomClassroom.Droid.Student.Resource;
 namespace WisdomClassroom.Tests
 {
     /// <summary>
-    /// The head's other Android services (issue 9), from the launcher start through the app's own code to the stand-in
+    /// The head's other Android services, from the launcher start through the app's own code to the stand-in
     /// device and SDKs, and from a mini-app's bridge call where a handler exists. The test acts as the person and as
     /// the Java SDKs (their answers and listener callbacks).
     /// </summary>

@@ -24,7 +24,7 @@ using Res = Tallara.Mobile.WisdomClassroom.Droid.Student.Resource;
 namespace WisdomClassroom.Tests
 {
     /// <summary>
-    /// The classroom link (issue 8) from the app as the launcher starts it: a student signed in, the classroom
+    /// The classroom link from the app as the launcher starts it: a student signed in, the classroom
     /// mini-app (student-class-begin) open and calling the bridge, the stand-in box and broker on 127.0.0.1.
     /// </summary>
     public class ClassroomLinkTests

@@ -28,7 +28,7 @@ using Xunit;
 namespace WisdomClassroom.Tests
 {
     /// <summary>
-    /// Issue 7's jobs: the app started by the launcher, the school platform stand-in on 127.0.0.1, and the
+    /// The school platform's jobs: the app started by the launcher, the school platform stand-in on 127.0.0.1, and the
     /// person acting on the pages through their view models (as the XAML binds them), dialogs and pickers.
     /// </summary>
     public class PlatformJobsTests : IAsyncLifetime
