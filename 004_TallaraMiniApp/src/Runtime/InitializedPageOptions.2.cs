@@ -1,9 +1,0 @@
-namespace Tallara.MiniApp.Runtime
-{
-    /// <summary>
-    /// 页面初始化选项
-    /// </summary>
-    public class InitializedPageOptions
-    {
-    }
-}
