@@ -70,10 +70,10 @@ namespace Tallara.MiniApp
             IocManager.Instance.IocContainer.RegisterSingleton<IMiniappPackageUpdateService>(new MiniappPackageUpdateService(remoteMiniappServiceUrl, packageManager));
 
             var authService = IocManager.Instance.IocContainer.Resolve<IAuthenticationService>();
-            var authService1 = new MiniappAuthenticationService(classroomLinkService, authService);
-            IocManager.Instance.IocContainer.RegisterSingleton<IMiniappAuthenticationService>(authService1);
+            var miniappAuthService = new MiniappAuthenticationService(classroomLinkService, authService);
+            IocManager.Instance.IocContainer.RegisterSingleton<IMiniappAuthenticationService>(miniappAuthService);
 
-            IocManager.Instance.IocContainer.RegisterSingleton<Runtime.MiniappHttpClient>(new Runtime.MiniappHttpClient(authService1));
+            IocManager.Instance.IocContainer.RegisterSingleton<Runtime.MiniappHttpClient>(new Runtime.MiniappHttpClient(miniappAuthService));
 
             IocManager.Instance.IocContainer.RegisterSingleton<IClassroomInteractManagerService>(new ClassroomInteractManagerService());
 
