@@ -121,7 +121,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         {
             // Steps from 11 upward count as connected, so a step report both moves the wrapper and
             // drives the notification text.
-            ClassroomLink_ConnectStatusChanged(stepIndex >= 11);
+            ClassroomLink_ConnectStatusChanged(stepIndex >= ClassroomLinkStep.StartMessageConnectCheckFinish);
             CurrentStatus.UpdateStep(stepIndex, errorMessage);
         }
 

@@ -119,7 +119,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         {
             // Steps 11 and above count as connected; the view gets the same step and error text as
             // the wrapper.
-            ClassroomLink_ConnectStatusChanged(stepIndex >= 11);
+            ClassroomLink_ConnectStatusChanged(stepIndex >= ClassroomLinkStep.StartMessageConnectCheckFinish);
             CurrentStatus.UpdateStep(stepIndex, errorMessage);
             LinkStatusView.UpdateStep(stepIndex, errorMessage);
         }
