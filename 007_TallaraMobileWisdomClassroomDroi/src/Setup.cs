@@ -69,7 +69,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
             // API level 29 (Android 10) and above gets WifiConnectForAndroidQ; 28 and below gets
             // WifiConnectForOther. "> 28" is the same split as ">= 29" in
             // AndroidEnvironmentConfigration.
-            if ((int) Build.VERSION.SdkInt > 28)
+            if (Build.VERSION.SdkInt > BuildVersionCodes.P)
             {
                 Mvx.IoCProvider.RegisterSingleton<IWifiNetworkService>(new WifiConnectForAndroidQ());
             }
@@ -161,7 +161,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid
 
             // API 29 and above takes the first branch, lower levels the second; both set the same
             // three Public* paths.
-            if ((int) Build.VERSION.SdkInt >= 29)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Q)
             {
                 InitConfigSDK29(context);
             }

@@ -40,7 +40,7 @@ namespace Tallara.MiniApp.Droid.Renderers
         public HybridWebViewRenderer(Context context) : base(context)
         {
             CurrentContext = context;
-            if ((int)Build.VERSION.SdkInt >= 19)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
             {
                 global::Android.Webkit.WebView.SetWebContentsDebuggingEnabled(true);
             }

@@ -234,7 +234,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
         {
             NotificationManager = (NotificationManager)GetSystemService(NotificationService);
 
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 // Max importance with lights and vibration is fixed when the channel is first
                 // created; later changes to these settings do not apply to an existing channel.
@@ -265,7 +265,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             // Cancelling first makes the new content show as a fresh post instead of being merged
             // silently into the old one.
             NotificationManager.Cancel(10001);
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 StartForeground(10001, notification);
             }

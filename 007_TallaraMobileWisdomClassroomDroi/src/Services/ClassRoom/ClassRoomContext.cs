@@ -100,7 +100,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             InstantMessageService = new MqttServer(OnInstantMessageReceive, OnInstantMessageStatusChange);
 
             //Android Q 后判断WIFI连接方式
-            if ((int)Build.VERSION.SdkInt > 28)
+            if (Build.VERSION.SdkInt > BuildVersionCodes.P)
             {
                 WifiConnectService = new WifiConnect.WifiConnectForAndroidQ();
             }

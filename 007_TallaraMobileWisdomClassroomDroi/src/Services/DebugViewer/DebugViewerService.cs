@@ -76,7 +76,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.DebugViewer
             };
             // API 26 and later accept only ApplicationOverlay for app overlay windows; older
             // versions use the Phone type.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 mWindowLayoutParams.Type = WindowManagerTypes.ApplicationOverlay;
             }

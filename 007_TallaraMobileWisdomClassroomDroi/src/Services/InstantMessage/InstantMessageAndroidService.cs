@@ -227,7 +227,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
             var mNotificationManager = (NotificationManager)GetSystemService(NotificationService);
             //remark: 包装8.0以上NotificationChannel（通知通道渠道）
 
-            if ((int)global::Android.OS.Build.VERSION.SdkInt >= 26)
+            if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.O)
             {
                 var mNotificationChannel = new NotificationChannel("wisdomclassroom_message", GetString(Resource.String.app_name), NotificationImportance.Max);
                 mNotificationChannel.EnableLights(false);
@@ -253,7 +253,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
 
             mNotificationManager.Cancel(10001);
             LastUpdateReason = null;
-            if ((int)global::Android.OS.Build.VERSION.SdkInt >= 26)
+            if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.O)
             {
                 StartForeground(10001, notification);
             }

@@ -168,7 +168,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
             // have no effect on an existing channel.
             var notificationManager = (NotificationManager)GetSystemService(Context.NotificationService);
 
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 var channel = new NotificationChannel("wisdomclassroom_screen", GetString(Resource.String.app_name), NotificationImportance.Max);
                 channel.EnableLights(true);
@@ -204,7 +204,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
 
             // From API 26 on, StartForeground is called. On older versions the notification is
             // only posted.
-            if ((int)Build.VERSION.SdkInt >= 26)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                 StartForeground(10000, notification);
             else
                 notificationManager.Notify(10000, notification);

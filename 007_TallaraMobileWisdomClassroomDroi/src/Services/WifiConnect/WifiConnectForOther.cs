@@ -34,13 +34,13 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
             var listNew = list;
             // From API 28, location permissions are requested too, so fine and coarse location are
             // added only there.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 28)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.P)
             {
                 listNew.Add((Android.Manifest.Permission.AccessFineLocation, true));
                 listNew.Add((Android.Manifest.Permission.AccessCoarseLocation, true));
             }
             // API 29 also adds background location.
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 29)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Q)
             {
 
                 listNew.Add((Android.Manifest.Permission.AccessBackgroundLocation, true));
