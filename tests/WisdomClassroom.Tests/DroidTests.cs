@@ -19,7 +19,7 @@ using Xunit;
 
 namespace WisdomClassroom.Tests
 {
-    /// <summary>The Android head (007), started as the launcher starts it: a new device and data folder, then SplashActivity.</summary>
+    /// <summary>The Android head, started as the launcher starts it: a new device and data folder, then SplashActivity.</summary>
     public class DroidTests
     {
         private static AndroidDevice StartApp() => AppTestHost.Start().Device;
