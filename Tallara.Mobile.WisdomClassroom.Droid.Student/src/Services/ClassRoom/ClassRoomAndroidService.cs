@@ -53,14 +53,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
             // The exit broadcast is the only shown path that tears the classroom link down without
             // destroying the service first.
             ClientReceiver.OnExit = OnExit;
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-            {
-                RegisterReceiver(ClientReceiver, new IntentFilter(ClassRoomAndroidServiceClientBroadcastReceiver.Filter), ReceiverFlags.NotExported);
-            }
-            else
-            {
-                RegisterReceiver(ClientReceiver, new IntentFilter(ClassRoomAndroidServiceClientBroadcastReceiver.Filter));
-            }
+            this.RegisterNotExportedReceiver(ClientReceiver, new IntentFilter(ClassRoomAndroidServiceClientBroadcastReceiver.Filter));
         }
 
         public override void OnDestroy()

@@ -93,14 +93,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ClassRoom
                 ConnectStatusChanged = ClassRoomService_StatusChanged,
                 LinkStepStatusChanged = ClassRoomService_LinkStepStatusChanged
             };
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-            {
-                ActivityContext.RegisterReceiver(ClassRoomBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ClassRoomAndroidServiceBroadcastReceiver"), ReceiverFlags.NotExported);
-            }
-            else
-            {
-                ActivityContext.RegisterReceiver(ClassRoomBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ClassRoomAndroidServiceBroadcastReceiver"));
-            }
+            ActivityContext.RegisterNotExportedReceiver(ClassRoomBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ClassRoomAndroidServiceBroadcastReceiver"));
         }
 
         private void ClassRoomService_AppMessageReceive(string text)

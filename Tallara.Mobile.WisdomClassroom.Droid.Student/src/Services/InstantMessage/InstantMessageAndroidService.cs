@@ -75,14 +75,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
                 }
             };
 
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-            {
-                this.RegisterReceiver(NotifyBroadcastReceiver, new IntentFilter(InstantMessageNotifyBroadcastReceiver.ReceiverFilter), ReceiverFlags.NotExported);
-            }
-            else
-            {
-                this.RegisterReceiver(NotifyBroadcastReceiver, new IntentFilter(InstantMessageNotifyBroadcastReceiver.ReceiverFilter));
-            }
+            this.RegisterNotExportedReceiver(NotifyBroadcastReceiver, new IntentFilter(InstantMessageNotifyBroadcastReceiver.ReceiverFilter));
         }
 
         public override async void OnDestroy()

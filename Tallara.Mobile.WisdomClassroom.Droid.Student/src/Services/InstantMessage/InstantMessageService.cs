@@ -47,14 +47,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.InstantMessage
                         }
                     }
                 };
-                if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-                {
-                    context.RegisterReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter), ReceiverFlags.NotExported);
-                }
-                else
-                {
-                    context.RegisterReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter));
-                }
+                context.RegisterNotExportedReceiver(CallbackBroadcastReceiver, new IntentFilter(InstantMessageCallbackBroadcastReceiver.ReceiverFilter));
             }
 
             Starting = new TaskCompletionSource<bool>();

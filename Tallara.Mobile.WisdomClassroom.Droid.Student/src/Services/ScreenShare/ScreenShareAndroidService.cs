@@ -71,14 +71,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
             {
                 FailedExit("启动投屏服务失败");
             }
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-            {
-                RegisterReceiver(NotificationBroadcastReceiver, new IntentFilter("notification_clicked"), ReceiverFlags.NotExported);
-            }
-            else
-            {
-                RegisterReceiver(NotificationBroadcastReceiver, new IntentFilter("notification_clicked"));
-            }
+            this.RegisterNotExportedReceiver(NotificationBroadcastReceiver, new IntentFilter("notification_clicked"));
 
             NotifyHostServiceServiceStarted();
         }

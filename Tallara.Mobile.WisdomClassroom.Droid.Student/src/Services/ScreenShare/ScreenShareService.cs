@@ -78,14 +78,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
                     }
                 }
             };
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-            {
-                ActivityContext.RegisterReceiver(ScreenBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ScreenShareBroadcastReceiver"), ReceiverFlags.NotExported);
-            }
-            else
-            {
-                ActivityContext.RegisterReceiver(ScreenBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ScreenShareBroadcastReceiver"));
-            }
+            ActivityContext.RegisterNotExportedReceiver(ScreenBroadcastReceiver, new IntentFilter("com.tallara.wisdomclassroom.ScreenShareBroadcastReceiver"));
         }
 
         public void Dispose()

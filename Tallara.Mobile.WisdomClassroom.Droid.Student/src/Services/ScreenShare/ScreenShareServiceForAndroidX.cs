@@ -56,14 +56,7 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.ScreenShare
                     }
                 }
             };
-            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Tiramisu)
-            {
-                ActivityContext.RegisterReceiver(MessageReceiver, new IntentFilter(ScreenShareHostMessageReceiver.Action), ReceiverFlags.NotExported);
-            }
-            else
-            {
-                ActivityContext.RegisterReceiver(MessageReceiver, new IntentFilter(ScreenShareHostMessageReceiver.Action));
-            }
+            ActivityContext.RegisterNotExportedReceiver(MessageReceiver, new IntentFilter(ScreenShareHostMessageReceiver.Action));
         }
 
         public void Dispose()
