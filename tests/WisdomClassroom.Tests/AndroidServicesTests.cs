@@ -289,7 +289,7 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public void Wifi_Android10_FromAMiniapp_ConnectDetailDisconnect()
+        public void Wifi_Android10_FromAMiniapp_ConnectDetailDisconnect_TimedOutAndDismissedRequests()
         {
             Start();
             OpenMiniapp();
@@ -303,6 +303,25 @@ namespace WisdomClassroom.Tests
             Reply(Call("WifiNetworkDisconnectWifi", "Class1"));
             Assert.Empty(Device.Connectivity.Requests);
             Assert.Null(Device.Connectivity.BoundNetwork);
+
+            // Asked on the main thread, a connect waits off it; after 6 s it answers null and its request still waits.
+            var wifi = Resolve<IWifiNetworkService>();
+            var options = new ConnectWifiOptions { Ssid = "Class2", Passphrase = "12345678", Security = "WPA2" };
+            var pending = Device.Invoke(() => wifi.ConnectWifi(options));
+            Assert.False(pending.IsCompleted);
+            Assert.True(Device.RunUntil(() => pending.IsCompleted, 10000));
+            Assert.Null(pending.Result);
+            // Asked again, that request is waited on again; the person dismisses Android's dialog.
+            pending = Device.Invoke(() => wifi.ConnectWifi(options));
+            Assert.True(SpinWait.SpinUntil(() => ((WifiConnectForAndroidQ)wifi).IsConnecting, 5000));
+            Device.Connectivity.DismissRequestDialog();
+            Assert.True(Device.RunUntil(() => pending.IsCompleted, 10000));
+            Assert.Null(pending.Result);
+            // A connect to another network then asks for that network and reports it.
+            pending = Device.Invoke(() => wifi.ConnectWifi(new ConnectWifiOptions { Ssid = "Class3", Passphrase = "12345678", Security = "WPA2" }));
+            Device.ConnectWifi("Class3");
+            Assert.True(Device.RunUntil(() => pending.IsCompleted, 10000));
+            Assert.Equal("Class3", pending.Result?.SSID);
         }
 
         [Fact]

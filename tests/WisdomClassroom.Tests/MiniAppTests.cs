@@ -211,27 +211,32 @@ namespace WisdomClassroom.Tests
         }
 
         [Fact]
-        public async Task UpdateService_InstallsNewerVersion_KeepsEqualOne()
+        public async Task UpdateService_InstallsNewerVersion_KeepsEqualOne_AndTheOldOneWhenTheNewFails()
         {
-            // The repository (stand-in on 127.0.0.1) lists keep 1.0.0 and newer 2.0.0.
+            // The repository (stand-in on 127.0.0.1) lists keep 1.0.0, newer 2.0.0 and lost 2.0.0.
             var repositoryFolder = Path.Combine(Path.GetTempPath(), "miniapp-repository-" + Guid.NewGuid().ToString("N"));
             MakePackage(repositoryFolder, "keep", "1.0.0");
             MakePackage(repositoryFolder, "newer", "2.0.0");
+            var lost = MakePackage(repositoryFolder, "lost", "2.0.0");
             await using var repository = await SchoolPlatformServer.StartAsync(new SchoolPlatformData { MiniappFolder = repositoryFolder });
             Start(repository.BaseAddress);
             var packageManager = DependencyResolver.Resolve<IMiniappPackageManager>();
             var installed = Path.Combine(Path.GetTempPath(), "miniapp-installed-" + Guid.NewGuid().ToString("N"));
             packageManager.Install(MakePackage(installed, "keep", "1.0.0"));
             packageManager.Install(MakePackage(installed, "newer", "1.0.0"));
+            packageManager.Install(MakePackage(installed, "lost", "1.0.0"));
             var kept = packageManager.Get("keep");
 
             var updateService = DependencyResolver.Resolve<IMiniappPackageUpdateService>();
             var updates = (await updateService.CheckAsync()).ToList();
-            Assert.Equal("newer", Assert.Single(updates).Name);
+            Assert.Equal(new[] { "lost", "newer" }, updates.Select(m => m.Name).OrderBy(n => n));
+            // The lost package goes from the repository before it is fetched.
+            File.Delete(lost);
             updateService.Update(updates);
 
             Assert.Equal("2.0.0", Assert.Single(packageManager.GetAll(), m => m.Name == "newer").Version);
             Assert.Equal(kept.SavePath, packageManager.Get("keep").SavePath);
+            Assert.Equal("1.0.0", Assert.Single(packageManager.GetAll(), m => m.Name == "lost").Version);
         }
 
         /// <summary>An HTTP server on 127.0.0.1 answering each request with the given status, type and body.</summary>

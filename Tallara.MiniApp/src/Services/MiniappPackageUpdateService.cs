@@ -69,10 +69,6 @@ namespace Tallara.MiniApp.Services
             foreach (var item in miniappFileList)
             {
                 var exitedmMiniapp = allInstalledMiniapp.FirstOrDefault(m => string.Equals(m.Name, item.Name, StringComparison.OrdinalIgnoreCase));
-                if (exitedmMiniapp != null)
-                {
-                    MiniappPackageManager.Uninstall(exitedmMiniapp.Id);
-                }
                 MiniappPackageManager.Download(item.Url, (savePath) =>
                 {
                     try
@@ -80,6 +76,12 @@ namespace Tallara.MiniApp.Services
                         if (string.IsNullOrEmpty(savePath) == false && File.Exists(savePath))
                         {
                             MiniappPackageManager.Install(savePath);
+                            // The installed copy goes only once the new one is in; the same version is
+                            // replaced by Install itself.
+                            if (exitedmMiniapp != null && exitedmMiniapp.Version != item.Version)
+                            {
+                                MiniappPackageManager.Uninstall(exitedmMiniapp.Id);
+                            }
                             File.Delete(savePath);
                         }
                     }

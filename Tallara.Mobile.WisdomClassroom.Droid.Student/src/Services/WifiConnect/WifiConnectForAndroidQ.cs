@@ -89,10 +89,9 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
                 throw new Exception("请开启Wifi功能");
             }
 
-            // Runs on the caller's thread and can block for up to 6 seconds. The returned Task is
-            // already complete.
-            WifiNetworkDetail detail = ConnectWifiForSdk29(options);
-            return Task.FromResult(detail);
+            // Runs on a worker thread, so the caller's thread is not blocked while it waits up to
+            // 6 seconds.
+            return Task.Run(() => ConnectWifiForSdk29(options));
         }
 
         public Task DisconnectWifi(string ssid)
@@ -163,8 +162,10 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
                 .SetNetworkSpecifier(wifiNetworkSpecifier)
                 .Build();
 
-            // The callback is built once and reused. Its closures keep the options from the call
-            // that created it, so the SSID reported comes from that call.
+            // The callback is built for an attempt and kept while its request stays registered: an
+            // attempt that timed out is waited on again rather than requested twice. Its closures
+            // keep the options from the call that created it.
+            var isRequested = this.CurrentNetworkCallback != null;
             if (this.CurrentNetworkCallback == null)
             {
                 this.CurrentNetworkCallback = new NetworkCallback()
@@ -184,9 +185,10 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
                     NetworkUnavailable = () =>
                     {
                         // On failure the cached detail is cleared and the callback is unregistered
-                        // from the system.
+                        // from the system, so the next connect builds a new one.
                         IsConnectSucessWifiNetworkDetail = null;
                         this.ConnectivityManagerLazy.Value.UnregisterNetworkCallback(this.CurrentNetworkCallback);
+                        this.CurrentNetworkCallback = null;
                     }
                 };
             }
@@ -194,7 +196,8 @@ namespace Tallara.Mobile.WisdomClassroom.Droid.Services.WifiConnect
             if (this.IsConnecting == false)
             {
                 this.IsConnecting = true;
-                this.ConnectivityManagerLazy.Value.RequestNetwork(networkRequest, this.CurrentNetworkCallback);
+                if (!isRequested)
+                    this.ConnectivityManagerLazy.Value.RequestNetwork(networkRequest, this.CurrentNetworkCallback);
                 // Waits at most 6000 ms. On timeout the result is null unless OnAvailable has
                 // already run.
                 WifiConnectHelperEvent.WaitOne(6000);

@@ -1,6 +1,7 @@
 // Stands in for Android.Net.ConnectivityManager, Network, NetworkRequest and NetworkInfo
 // (Mono.Android): network requests wait until the stand-in device is put on a Wi-Fi network that fits them
-// (AndroidDevice.ConnectWifi); the device never joins a network by itself.
+// (AndroidDevice.ConnectWifi), or until the person dismisses Android's request dialog (DismissRequestDialog);
+// the device never joins a network by itself. As on Android, a callback registered twice throws.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +31,11 @@ namespace Android.Net
         public void RequestNetwork(NetworkRequest request, NetworkCallback networkCallback)
         {
             lock (requests)
+            {
+                if (requests.Any(r => r.Callback == networkCallback))
+                    throw new Java.Lang.Exception("NetworkCallback was already registered");
                 requests.Add((request, networkCallback));
+            }
             var network = device.Wifi.CurrentNetwork;
             if (network != null && request.Fits(device.Wifi.ConnectionInfo.SSID))
                 Task.Run(() => networkCallback.OnAvailable(network));
@@ -42,6 +47,19 @@ namespace Android.Net
         {
             lock (requests)
                 requests.RemoveAll(r => r.Callback == networkCallback);
+        }
+
+        /// <summary>The person dismisses the dialog of the Wi-Fi requests that wait: each is released and hears OnUnavailable.</summary>
+        public void DismissRequestDialog()
+        {
+            List<(NetworkRequest Request, NetworkCallback Callback)> waiting;
+            lock (requests)
+            {
+                waiting = requests.Where(r => r.Request.Specifier != null && !r.Request.Fits(device.Wifi.ConnectionInfo.SSID)).ToList();
+                requests.RemoveAll(waiting.Contains);
+            }
+            foreach (var (_, callback) in waiting)
+                callback.OnUnavailable();
         }
 
         public bool BindProcessToNetwork(Network network)
